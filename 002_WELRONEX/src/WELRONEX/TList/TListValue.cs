@@ -1,0 +1,42 @@
+namespace WELRONEX.TList
+{
+	public class TListValue : CSinkHolderMG
+	{
+		private unsafe CAttribute* m_pAttribute;
+
+		private unsafe CValue* m_pValue;
+
+		private IValueSinkMG GetParentSink()
+		{
+			return GetSinkMG() as IValueSinkMG;
+		}
+
+		protected internal override object GetThisAsCObject()
+		{
+			return this;
+		}
+
+		public unsafe string Name => Module.csj(m_pAttribute->m_pName);
+
+		/// <summary>
+		/// Returns -1 when no value sink is connected.
+		/// </summary>
+		public int ItemIndex
+		{
+			get
+			{
+				int result;
+				if (GetParentSink() != null)
+				{
+					IValueSinkMG parentSink = GetParentSink();
+					result = parentSink.GetItemIndex();
+				}
+				else
+				{
+					result = -1;
+				}
+				return result;
+			}
+		}
+	}
+}

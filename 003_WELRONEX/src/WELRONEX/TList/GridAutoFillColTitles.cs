@@ -1,0 +1,14 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace WELRONEX.TList
+{
+	[ComVisible(true)]
+	[Serializable]
+	public enum GridAutoFillColTitles
+	{
+		Characters = 2,
+		Numbers = 1,
+		None = 0
+	}
+}

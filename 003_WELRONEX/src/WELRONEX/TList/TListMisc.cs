@@ -1,0 +1,5 @@
+namespace WELRONEX.TList
+{
+
+
+}
