@@ -249,7 +249,7 @@ namespace VSToolboxEx
                 {
                     break;
                 }
-                Thread.Sleep(ToolboxOperationManager.VisualStudioProcessTimeout);
+                System.Threading.Thread.Sleep(ToolboxOperationManager.VisualStudioProcessTimeout);
             }
         }
 
@@ -259,7 +259,7 @@ namespace VSToolboxEx
         /// </summary>
         private bool IsVisualStudioRunning()
         {
-            foreach (Process process in Process.GetProcesses())
+            foreach (System.Diagnostics.Process process in System.Diagnostics.Process.GetProcesses())
             {
                 if (process.ProcessName.StartsWith("devenv"))
                 {
