@@ -22,10 +22,12 @@ dotnet build WELRONEX.slnx -nologo -v q
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 export MONO_IOMAP=all
 set +e
-xvfb-run -a mono "$runner" tests/*/bin/Debug/net48/*.Tests.dll -noappdomain 2>&1 | tee /tmp/xunit.out
+out=$(mktemp)
+dlls=$(grep -o 'tests/[^/"]*/[^/"]*\.Tests\.csproj' WELRONEX.slnx | sed 's|/\([^/]*\)\.csproj$|/bin/Debug/net48/\1.dll|')
+xvfb-run -a mono "$runner" $dlls -noappdomain 2>&1 | tee "$out"
 rc=${PIPESTATUS[0]}
 set -e
-total=$(grep -Eo 'Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+' /tmp/xunit.out | awk -F'[:,] *' '{t+=$2; e+=$4; f+=$6} END {print t, e, f}')
+total=$(grep -Eo 'Total: +[0-9]+, Errors: +[0-9]+, Failed: +[0-9]+' "$out" | awk -F'[:,] *' '{t+=$2; e+=$4; f+=$6} END {print t, e, f}')
 read -r t e f <<<"${total:-0 0 0}"
 echo "$((t - e - f)) passed, $((f + e)) failed"
 [ "$rc" -eq 0 ] && [ "$((f + e))" -eq 0 ] && [ "$t" -gt 0 ]
