@@ -14,6 +14,13 @@ namespace WELRONEX
 		protected System.Type			m_pType;
 		private int						m_iProcess;
 
+		public CheckedListBoxEx(object value)
+		{
+			CheckOnClick = true;
+			BorderStyle = BorderStyle.None;
+			EditValue = value;
+		}
+
 		/// <summary>
 		/// Keeps the numeric flag value in step with the check boxes and recomputes every item
 		/// after each change.

@@ -12,6 +12,11 @@ namespace WELRONEX.MetaDraw
 		/// </summary>
 		private ChangeType m_eChange;
 
+		public ChangeEventArgs(ChangeType eChange)
+		{
+			m_eChange = eChange;
+		}
+
 		/// <summary>
 		/// get type of change
 		/// </summary>
@@ -39,6 +44,12 @@ namespace WELRONEX.MetaDraw
 		/// Member m_iY. Y position of mouse cursor
 		/// </summary>
 		private int m_iY;
+
+		public HitObjectEventArgs(int iX, int iY)
+		{
+			m_iX = iX;
+			m_iY = iY;
+		}
 
 		/// <summary>
 		/// get the x position
@@ -85,6 +96,13 @@ namespace WELRONEX.MetaDraw
 		/// Member m_eState, HotSpot event state
 		/// </summary>
 		private HotSpot m_eState;
+
+		public HotSpotEventArgs(int iX, int iY, HotSpot eState)
+		{
+			m_iX = iX;
+			m_iY = iY;
+			m_eState = eState;
+		}
 
 		/// <summary>
 		/// get the x position
@@ -143,6 +161,12 @@ namespace WELRONEX.MetaDraw
 		/// Member m_eState, state of export process.
 		/// </summary>
 		private ExportState m_eState;
+
+		public ExportEventArgs(int iNum, ExportState eState)
+		{
+			m_iNum = iNum;
+			m_eState = eState;
+		}
 
 		/// <summary>
 		/// get the number of faces

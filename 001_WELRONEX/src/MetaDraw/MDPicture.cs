@@ -104,13 +104,15 @@ namespace WELRONEX.MetaDraw
 					(m_eType != PictureType.Metafile) &&
 					(m_eType != PictureType.EnhMetafile) )
 				{
-					Type = PictureType.Bitmap;
+					m_eType = PictureType.Bitmap;
 				}
 				return m_pImage as Image;
 			}
 			set
 			{
 				Dispose();
+				m_pImage = value;
+				m_eType = Func.GetTypeFromImage(value);
 			}
 		}
 
