@@ -174,7 +174,7 @@ internal unsafe partial class Module1
     internal static char* GetForestName(TTList* tlist)
     {
         CForest* forest = *(CForest**)((byte*)tlist + 0x4C);
-        return jcg(tlist, fuh(*(int*)((byte*)forest + 8)));
+        return jcg(tlist, fuh((CTree*)*(int*)((byte*)forest + 8)));
     }
 
     internal static void ReleaseItemHolder(jx* holder)
@@ -882,7 +882,7 @@ internal unsafe partial class Module1
     internal static bool SaveComboItem(CEdObjComboItem* item, TStream* rStream)
     {
         ego(rStream, (CVariant*)((byte*)item + 8));
-        ego(rStream, *(int*)((byte*)item + 0x18));
+        ego(rStream, (CVariant*)*(int*)((byte*)item + 0x18));
         return true;
     }
 
@@ -895,10 +895,10 @@ internal unsafe partial class Module1
         uint attributes = (uint)(*(int*)((byte*)item + 0x18));
         if (attributes != 0u)
         {
-            kre(attributes, pAttribute1);
+            kre((CValues*)attributes, pAttribute1);
             if (pAttribute2 != null)
             {
-                kre(*(int*)((byte*)item + 0x18), pAttribute2);
+                kre((CValues*)*(int*)((byte*)item + 0x18), pAttribute2);
             }
             hdo(item, 0);
         }
@@ -987,7 +987,7 @@ internal unsafe partial class Module1
 
     internal static void SetComboItemUIntAttribute2(CEdObjComboItem* item, uint nNewValue)
     {
-        hdv(item, nNewValue, cgs, 0);
+        hdv(item, nNewValue, cgs, null);
     }
 
     internal static uint GetComboItemUIntAttribute3(CEdObjComboItem* item)
@@ -997,7 +997,7 @@ internal unsafe partial class Module1
 
     internal static void SetComboItemUIntAttribute3(CEdObjComboItem* item, uint nNewValue)
     {
-        hdv(item, nNewValue, cgp, 0);
+        hdv(item, nNewValue, cgp, null);
     }
 
     internal static uint GetComboItemUIntAttribute4(CEdObjComboItem* item)
@@ -1007,7 +1007,7 @@ internal unsafe partial class Module1
 
     internal static void SetComboItemUIntAttribute4(CEdObjComboItem* item, uint nNewValue)
     {
-        hdv(item, nNewValue, cgq, 0);
+        hdv(item, nNewValue, cgq, null);
     }
 
     internal static short GetComboItemShortAttribute1(CEdObjComboItem* item)
@@ -1017,7 +1017,7 @@ internal unsafe partial class Module1
 
     internal static void SetComboItemShortAttribute1(CEdObjComboItem* item, short newValue)
     {
-        hdx(item, newValue, -1, cfo, 0);
+        hdx(item, newValue, -1, cfo, null);
     }
 
     internal static short GetComboItemShortAttribute2(CEdObjComboItem* item)
@@ -1027,7 +1027,7 @@ internal unsafe partial class Module1
 
     internal static void SetComboItemShortAttribute2(CEdObjComboItem* item, short newValue)
     {
-        hdx(item, newValue, -1, cgl, 0);
+        hdx(item, newValue, -1, cgl, null);
     }
 
     internal static short GetComboItemShortAttribute3(CEdObjComboItem* item)
@@ -1037,7 +1037,7 @@ internal unsafe partial class Module1
 
     internal static void SetComboItemShortAttribute3(CEdObjComboItem* item, short newValue)
     {
-        hdx(item, newValue, -1, cgi, 0);
+        hdx(item, newValue, -1, cgi, null);
     }
 
     internal static short GetComboItemShortAttribute4(CEdObjComboItem* item)

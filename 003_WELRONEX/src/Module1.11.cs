@@ -10,7 +10,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe bool ihv(CTreeGridRowMetrics* self, CCellID* objCellID)
     {
-        int rowIndex = eqa(objCellID, 0);
+        int rowIndex = eqa(objCellID, null);
         if (-1 < rowIndex && *(int*)((nint)self + 48) > rowIndex)
         {
             int isOutside;
@@ -271,7 +271,7 @@ internal partial class Module1
             int levelDefs = *(int*)((nint)self + 1972);
             if (levelDefs != 0)
             {
-                CLevelDef* levelDef = gnt(levelDefs, kix(pTreeItem));
+                CLevelDef* levelDef = gnt((CLevelDefs*)levelDefs, kix(pTreeItem));
                 if (levelDef != null)
                 {
                     int levelCellDef = *(int*)((nint)levelDef + 24);
@@ -762,7 +762,7 @@ internal partial class Module1
 
     internal static unsafe void ild(CFontWrapperX* self, CFontWrapperX* source)
     {
-        fsa(self, *(int*)source);
+        fsa(self, (CFontX*)*(int*)source);
     }
 
     /// <summary>
@@ -770,7 +770,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe bool ile(CGrid* self, int lCol)
     {
-        CColDef* colDef = (CColDef*)frt(*(int*)((nint)self + 28), lCol);
+        CColDef* colDef = (CColDef*)frt((CFlexCollection*)*(int*)((nint)self + 28), lCol);
         int result;
         if (colDef != null && fxm(colDef) != 0)
         {
@@ -1044,7 +1044,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void imv(TTList* self)
     {
-        fwg((co*)((nint)self + 1692), 0);
+        fwg((co*)((nint)self + 1692), null);
         ksb((CVariant*)((nint)self + 1696));
         icj((CSafeOleGridCell*)((nint)self + 1712));
         *(int*)((nint)self + 1724) = 0;
@@ -1088,7 +1088,7 @@ internal partial class Module1
             int editItem = *(int*)((nint)self + 1692);
             if (editItem != 0)
             {
-                lbt((CTLView*)((nint)self + 1032), editItem);
+                lbt((CTLView*)((nint)self + 1032), (CTLTreeItem*)editItem);
             }
             else
             {

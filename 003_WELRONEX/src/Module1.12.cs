@@ -19,7 +19,7 @@ internal partial class Module1
 	{
 		// The grid's column definitions pointer is at offset 28. A column qualifies only when its
 		// definition exists and its field at offset 28 is nonzero.
-		CColDef* pColDef = (CColDef*)frt((*(int*)((IntPtr)pGrid + 28)), lCol);
+		CColDef* pColDef = (CColDef*)frt(((CFlexCollection*)*(int*)((IntPtr)pGrid + 28)), lCol);
 		return (null != pColDef) && (0 != *(int*)((IntPtr)pColDef + 28));
 	}
 
@@ -770,7 +770,7 @@ internal partial class Module1
 	internal static unsafe void itp(CTListGrid* pGrid)
 	{
 		ico((CSinkHolder*)((IntPtr)pGrid + 128));
-		icn((CSinkHolder*)((IntPtr)pGrid + 156), 0);
+		icn((CSinkHolder*)((IntPtr)pGrid + 156), null);
 		its(pGrid);
 		*(int*)((IntPtr)pGrid + 272) = 0;
 		*(int*)((IntPtr)pGrid + 160) = 0;
@@ -809,11 +809,11 @@ internal partial class Module1
 			return false;
 		if (null == pTreeItem)
 			return true;
-		if ((IntPtr)pTreeItem == (IntPtr)gxu(pEnum + 4))
+		if ((IntPtr)pTreeItem == (IntPtr)gxu((CTListSubject*)(pEnum + 4)))
 			return true;
 		if (0 == dwe(pTreeItem))
 			return false;
-		return (IntPtr)lja(pEnum, (CTLTreeItem*)pTreeItem) == (IntPtr)pTreeItem;
+		return (IntPtr)lja((TTList*)pEnum, (CTLTreeItem*)pTreeItem) == (IntPtr)pTreeItem;
 	}
 
 	internal static unsafe int iue(CTListGrid* pGrid)
@@ -823,7 +823,7 @@ internal partial class Module1
 		if (0 != pEnum)
 		{
 			CTreeItem* pTreeItem = (CTreeItem*)(*(int*)((IntPtr)pGrid + 160));
-			return iww(pEnum, pTreeItem);
+			return iww((TTList*)pEnum, pTreeItem);
 		}
 		return -1;
 	}
@@ -935,7 +935,7 @@ internal partial class Module1
 
 	internal static unsafe CAttribute* iuw(CTListGrid* pGrid, int lColIndex)
 	{
-		CColDef* pColDef = (CColDef*)frt(*(int*)((IntPtr)pGrid + 28), lColIndex);
+		CColDef* pColDef = (CColDef*)frt((CFlexCollection*)*(int*)((IntPtr)pGrid + 28), lColIndex);
 		return (null != pColDef) ? (CAttribute*)(*(int*)((IntPtr)pColDef+20)) : null;
 	}
 	#endregion

@@ -868,7 +868,7 @@ internal unsafe partial class Module1
             && *(int*)((nint)self + 128) == 0
             && *(short*)((nint)self + 196) == 0) {
             int cache = *(int*)((nint)self + 356);
-            if (cache != 0 && kta(cache + 16) != 0) {
+            if (cache != 0 && kta((CVersionInfo*)(cache + 16)) != 0) {
                 ret = 0;
             } else {
                 ret = 1;

@@ -64,7 +64,7 @@ internal unsafe partial class Module1
         uint grid = (uint)(*(int*)((byte*)item + 64));
         if (grid != 0)
         {
-            isk(grid, lIndex);
+            isk((CTListGrid*)grid, lIndex);
         }
     }
 
@@ -73,7 +73,7 @@ internal unsafe partial class Module1
         uint grid = (uint)(*(int*)((byte*)item + 64));
         if (grid != 0)
         {
-            ism(grid, lFrom, lTo);
+            ism((CTListGrid*)grid, lFrom, lTo);
         }
     }
 
@@ -1174,7 +1174,7 @@ internal unsafe partial class Module1
                 CLevelDef* levelDef = gnt(levelDefs, kix(pTreeItem) + 1);
                 if (levelDef != null && gmi(levelDef))
                 {
-                    idr(pTreeItem, *(int*)((byte*)levelDef + 28));
+                    idr(pTreeItem, (CTLSortOpts*)*(int*)((byte*)levelDef + 28));
                     lbu((CTLView*)((byte*)ctlCtrl + 1032), 0, -1);
                     ixh((TTList*)ctlCtrl, pTreeItem);
                 }

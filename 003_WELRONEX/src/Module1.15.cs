@@ -487,7 +487,7 @@ internal unsafe partial class Module1
             }
             var viewInfo = (CTListToolTips*)((nint)tips + 0x70L);
             kyy((CViewInfo*)viewInfo, objViewInfo);
-            eoe((de*)viewInfo, 0);
+            eoe((de*)viewInfo, null);
         }
         return true;
     }
@@ -638,7 +638,7 @@ internal unsafe partial class Module1
     }
     internal static void ValProviderNotify(CTltpDValProvider* provider)
     {
-        ksb(*(int*)((nint)provider + 0x10L) + 0x18);
+        ksb((CVariant*)(*(int*)((nint)provider + 0x10L) + 0x18));
     }
     internal static uint TooltipDataAddRef(CITooltipData* data)
     {
@@ -976,7 +976,7 @@ internal unsafe partial class Module1
     internal static void DetachValues(TTListItemValue* itemValue)
     {
         ico((CSinkHolder*)((nint)itemValue + 0xcL));
-        icn((CSinkHolder*)((nint)itemValue + 0x10L), 0);
+        icn((CSinkHolder*)((nint)itemValue + 0x10L), null);
         *(int*)((nint)itemValue + 0x18L) = 0;
     }
     internal static CValues* GetValues(TTListItemValue* itemValue)
@@ -1029,7 +1029,7 @@ internal unsafe partial class Module1
     }
     internal static CValue* GetValue(TTListItemValue* itemValue, CAttribute* pValueAttr)
     {
-        return krl(*(int*)((nint)itemValue + 0x14L), pValueAttr);
+        return krl((CValues*)*(int*)((nint)itemValue + 0x14L), pValueAttr);
     }
     internal static CValue* FindValue(TTListItemValue* itemValue, CAttribute* pValueAttr)
     {
@@ -1037,7 +1037,7 @@ internal unsafe partial class Module1
         CValue* result;
         if (values != 0u && pValueAttr != null)
         {
-            result = krr(values, pValueAttr);
+            result = krr((CValues*)values, pValueAttr);
         }
         else result = null;
         return result;
@@ -1156,7 +1156,7 @@ internal unsafe partial class Module1
     {
         if (*(int*)((nint)rebuild + 0x10L) == 0)
         {
-            ixh(*(int*)rebuild, 0x0);
+            ixh((TTList*)*(int*)rebuild, null);
             *(int*)((nint)rebuild + 0x10L) = 0x1;
         }
     }
@@ -1168,10 +1168,10 @@ internal unsafe partial class Module1
             var pending = *(int*)((nint)rebuild + 0x4L);
             if (pending != 0)
             {
-                khc(pending);
+                khc((CTree*)pending);
             }
         }
-        jfn(*(int*)rebuild + 0x4, true);
+        jfn((CTListSubject*)(*(int*)rebuild + 0x4), true);
     }
     internal static ls* TreePtrInit(ls* ptr, CTree* pif)
     {

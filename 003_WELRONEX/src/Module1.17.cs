@@ -11,8 +11,8 @@ internal partial class Module1
     internal static unsafe void kpr(CBTTimesToolTips* toolTips)
     {
         *(int*)((nint)toolTips + 92) = 1;
-        iib((CTimer*)((nint)toolTips + 68), *(int*)((nint)toolTips + 4));
-        iib((CTimer*)((nint)toolTips + 80), *(int*)((nint)toolTips + 4));
+        iib((CTimer*)((nint)toolTips + 68), (HWND__*)*(int*)((nint)toolTips + 4));
+        iib((CTimer*)((nint)toolTips + 80), (HWND__*)*(int*)((nint)toolTips + 4));
         kfk((CBTToolTips*)toolTips);
     }
 
@@ -409,13 +409,13 @@ internal partial class Module1
             case 8:
                 // Strings store byte length and a null flag separately, so a null string and an
                 // empty one both write length 0 and stay distinguishable only by the flag.
-                uint byteLength = SysStringByteLen(*(int*)((nint)varSrc + 8));
+                uint byteLength = SysStringByteLen((char*)*(int*)((nint)varSrc + 8));
                 byte isNull = (byte)(*(int*)((nint)varSrc + 8) == 0 ? 1 : 0);
                 eje(writer, (int)byteLength);
                 eje(writer, isNull);
                 if (byteLength > 0u)
                 {
-                    gqz(writer, *(int*)((nint)varSrc + 8), byteLength);
+                    gqz((void*)writer, (void*)*(int*)((nint)varSrc + 8), byteLength);
                 }
                 break;
             case 10:
@@ -639,7 +639,7 @@ internal partial class Module1
         int length;
         char* buffer = eyr((ATL.at*)strData, size);
         GetLocaleInfoW(1024u, dwFlags, buffer, size);
-        length = dty(*(int*)strData);
+        length = dty((char*)*(int*)strData);
         dtq((ATL.at*)strData, length);
     }
 
@@ -649,7 +649,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int kup(ATL.ar* str, [MarshalAs(UnmanagedType.U2)] char ch)
     {
-        char* found = wcsrchr(*(int*)str, ch);
+        char* found = wcsrchr((char*)*(int*)str, ch);
         nint position;
         if (found == null)
         {
@@ -734,7 +734,7 @@ internal partial class Module1
             uint data = (uint)(*(int*)array);
             if (data != 0u)
             {
-                free(data);
+                free((void*)data);
                 *(int*)array = 0;
             }
             *(int*)((nint)array + 4) = 0;
@@ -803,7 +803,7 @@ internal partial class Module1
         uint data = (uint)(*(int*)array);
         if (data != 0u)
         {
-            free(data);
+            free((void*)data);
         }
     }
 
@@ -871,7 +871,7 @@ internal partial class Module1
                 // calloc. The old block is freed only after the copy succeeds, so a failed
                 // allocation leaves the array intact.
                 kvb(newData, (int*)(*(int*)array), (uint)(*(int*)((nint)array + 4)));
-                free(*(int*)array);
+                free((void*)*(int*)array);
                 *(int*)array = (int)newData;
                 *(int*)((nint)array + 8) = (int)newAllocated;
             }
@@ -1200,7 +1200,7 @@ internal partial class Module1
         uint hdc = (uint)(*(int*)((nint)selector + 4));
         if (0u != hdc)
         {
-            SelectObject(hdc, *(int*)selector);
+            SelectObject((HDC__*)hdc, (void*)*(int*)selector);
         }
     }
 
@@ -1266,7 +1266,7 @@ internal partial class Module1
         uint hdc = (uint)(*(int*)dc);
         if (0u != hdc)
         {
-            DeleteDC(hdc);
+            DeleteDC((HDC__*)hdc);
         }
     }
 
@@ -1299,14 +1299,14 @@ internal partial class Module1
         uint handle = (uint)(*(int*)((nint)view + 164));
         if (0u != handle)
         {
-            DeleteObject(handle);
+            DeleteObject((void*)handle);
             *(int*)((nint)view + 164) = 0;
         }
         iyq(view);
         uint window = (uint)(*(int*)((nint)view + 16));
         if (0u != window)
         {
-            jpj(window, 0, 1);
+            jpj((CTListCtrl*)window, null, 1);
         }
     }
 

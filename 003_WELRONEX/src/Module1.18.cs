@@ -261,7 +261,7 @@ internal partial class Module1
 	internal static unsafe void lhc( CTreeView* self )
 	{
 		frm(( CFlexCollection* )*( int* )(( byte* )self + 84 ) );
-		jsd(( lj* )(( byte* )self + 88 ), 0 );
+		jsd(( lj* )(( byte* )self + 88 ), null );
 	}
 
 	internal static unsafe void lhd( CTreeView* self, int n )
@@ -579,7 +579,7 @@ internal partial class Module1
 			int target = *( int* )(( byte* )self + 12 );
 			if ( target <= next )
 			{
-				*( int* )(( byte* )self + 28 ) = fuh( Tree );
+				*( int* )(( byte* )self + 28 ) = (int)fuh( Tree );
 				*( int* )(( byte* )self + 32 ) = lFrom + ( target - current ) - 1;
 				return 0;
 			}
@@ -593,7 +593,7 @@ internal partial class Module1
 			int target = *( int* )(( byte* )self + 12 );
 			if ( target >= next )
 			{
-				*( int* )(( byte* )self + 28 ) = fuh( Tree );
+				*( int* )(( byte* )self + 28 ) = (int)fuh( Tree );
 				*( int* )(( byte* )self + 32 ) = lTo + ( target - current ) + 1;
 				return 0;
 			}

@@ -624,7 +624,7 @@ internal partial class Module1 {
     }
     internal static unsafe void ewl(CRTFWindow* a) {
         // EM_EMPTYUNDOBUFFER clears the control's undo history.
-        SendMessageW(*(uint*)((nint)a + 4L), 205u, 0u, 0u);
+        SendMessageW((HWND__*)*(uint*)((nint)a + 4L), 205u, 0u, 0);
     }
     internal static unsafe void ewm(CRtfBoxProvider* a, CSmartHDC* shdc, ATL.ar* str, CRect* rect, int bMultiline) {
         exc((dd*)(*(int*)hxm(a, bMultiline) + 4), shdc, str, rect);
@@ -698,8 +698,8 @@ internal partial class Module1 {
     /// render.
     /// </summary>
     internal static unsafe int exe(dd* a, _formatrange* pfr) {
-        int result = (int)SendMessageW(*(uint*)((nint)a + 8L), 1081u, 1u, pfr);
-        SendMessageW(*(uint*)((nint)a + 8L), 1081u, 0u, 0u);
+        int result = (int)SendMessageW((HWND__*)*(uint*)((nint)a + 8L), 1081u, 1u, (int)pfr);
+        SendMessageW((HWND__*)*(uint*)((nint)a + 8L), 1081u, 0u, 0);
         return result;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -975,7 +975,7 @@ internal partial class Module1 {
     /// </summary>
     internal static unsafe void ezc(ATL.at* a, int nNewLength) {
         if (nNewLength == -1) {
-            nNewLength = dty(*(int*)a);
+            nNewLength = dty((char*)*(int*)a);
         }
         dtq(a, nNewLength);
     }

@@ -224,10 +224,10 @@ internal partial class Module1 {
     internal static unsafe void CreateEditResources(CEditWnd* editWnd) {
         uint font = (uint)(*(int*)((int)editWnd + 44));
         if (font != 0u) {
-            eqt((CFontWrapperX*)((int)editWnd + 40), font);
+            eqt((CFontWrapperX*)((int)editWnd + 40), (HFONT__*)font);
         }
         *(int*)((int)editWnd + 44) = (int)fsb((CFontWrapperX*)((int)editWnd + 40));
-        *(int*)((int)editWnd + 64) = CreateSolidBrush((uint)(*(int*)((int)editWnd + 32)));
+        *(int*)((int)editWnd + 64) = (int)CreateSolidBrush((uint)(*(int*)((int)editWnd + 32)));
     }
 
     /// <summary>
@@ -237,12 +237,12 @@ internal partial class Module1 {
     internal static unsafe void ReleaseEditResources(CEditWnd* editWnd) {
         uint brush = (uint)(*(int*)((int)editWnd + 64));
         if (brush != 0u) {
-            DeleteObject(brush);
+            DeleteObject((void*)brush);
         }
         *(int*)((int)editWnd + 64) = 0;
         uint font = (uint)(*(int*)((int)editWnd + 44));
         if (font != 0u) {
-            eqt((CFontWrapperX*)((int)editWnd + 40), font);
+            eqt((CFontWrapperX*)((int)editWnd + 40), (HFONT__*)font);
         }
         *(int*)((int)editWnd + 44) = 0;
     }
@@ -293,7 +293,7 @@ internal partial class Module1 {
     /// </summary>
     internal static unsafe void GetEditSelection(HWND__* hwnd, int* lStart, int* lEnd) {
         if (!(0 == (int)hwnd)) {
-            SendMessageW(hwnd, 176u, lStart, lEnd);
+            SendMessageW(hwnd, 176u, (uint)lStart, (int)lEnd);
             return;
         }
         *lEnd = -1;

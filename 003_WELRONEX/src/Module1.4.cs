@@ -106,7 +106,7 @@ internal unsafe partial class Module1
             currentTree = ((int*) pThis) + 2;
             int mailValue = *(int*) imail;
             *currentTree = mailValue;
-            mailTree = fug(mailValue);
+            mailTree = fug((CTree*)mailValue);
             ((int*) pThis)[6] = 1;
             fwg((co*) (((int*) pThis) + 7), null);
             retval = (ushort) FT2GoByMail(pThis, 0, imail);
@@ -141,7 +141,7 @@ internal unsafe partial class Module1
         unchecked
         {
             ((int*) pThis)[6] = 1;
-            ushort retval = (ushort) kgv(((int*) pThis)[2], nIndex, pTreeItem);
+            ushort retval = (ushort) kgv((CTree*)((int*) pThis)[2], nIndex, pTreeItem);
             if (retval == 0)
             {
                 fwg((co*) (((int*) pThis) + 7), pTreeItem);
@@ -157,7 +157,7 @@ internal unsafe partial class Module1
         // set the flag, and each change below sets it to 1.
         if (((int*) pThis)[6] != 0)
         {
-            ((int*) pThis)[5] = fvw(pThis, ((int*) pThis)[1]);
+            ((int*) pThis)[5] = fvw(pThis, (CTree*)((int*) pThis)[1]);
             ((int*) pThis)[6] = 0;
         }
 
@@ -466,7 +466,7 @@ internal unsafe partial class Module1
     {
         unchecked
         {
-            return (CColDef*) Module1.frt(((int*) pThis)[7], lIndex);
+            return (CColDef*) Module1.frt((CFlexCollection*)((int*) pThis)[7], lIndex);
         }
     }
 
@@ -487,7 +487,7 @@ internal unsafe partial class Module1
     {
         unchecked
         {
-            CColDef* colDef = (CColDef*) Module1.frt(((int*) pThis)[7], 0);
+            CColDef* colDef = (CColDef*) Module1.frt((CFlexCollection*)((int*) pThis)[7], 0);
             return unchecked((0 != ((int) (void*) colDef)) ? ((int*) colDef)[6] : 0);
         }
     }
@@ -496,7 +496,7 @@ internal unsafe partial class Module1
     {
         unchecked
         {
-            CColDef* colDef = (CColDef*) Module1.frt(((int*) pThis)[7], 0);
+            CColDef* colDef = (CColDef*) Module1.frt((CFlexCollection*)((int*) pThis)[7], 0);
             if (colDef != null)
             {
                 fas(colDef, lData);

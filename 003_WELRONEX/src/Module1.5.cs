@@ -76,7 +76,7 @@ internal partial class Module1
     {
         if (!gax(self))
         {
-            gcn(self, iul(*(int *)((nint)self + 16), pTLTreeItem), 0);
+            gcn(self, iul((CTListGrid*)*(int *)((nint)self + 16), pTLTreeItem), 0);
         }
     }
     /// <summary>
@@ -390,7 +390,7 @@ internal partial class Module1
     {
         ges((ja *)((nint)self + 32), 0);
         eqo((cq *)((nint)self + 36), 0);
-        eqp((cu *)((nint)self + 40), 0);
+        eqp((cu *)((nint)self + 40), null);
         elj((CCellMetrics *)self);
     }
     internal static unsafe uint gee(CItemGridColCaption *self)
@@ -447,7 +447,7 @@ internal partial class Module1
         CTreeItem * item = fuq(self);
         if ((item == null))
         {
-            item = fuh(*(int *)self);
+            item = fuh((CTree*)*(int *)self);
         }
         return item;
     }
@@ -864,12 +864,12 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool giy(CItemMetrics *self)
     {
-        return (bool)(erb(*(int *)((nint)self + 276)));
+        return (bool)(erb((CItemCell*)*(int *)((nint)self + 276)));
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool giz(CItemMetrics *self)
     {
-        return (bool)(erc(*(int *)((nint)self + 276)));
+        return (bool)(erc((CItemCell*)*(int *)((nint)self + 276)));
     }
     internal static unsafe jc* gja(jc *self, CItemCell *pif)
     {
@@ -943,12 +943,12 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool gkb(CLevelCheckIsTreeItemAccessible *self, CTreeItem *pItem)
     {
-        return (bool)(ebi(*(int *)((nint)self + 4), (CTLTreeItem *)pItem, *(int *)((nint)self + 8), false));
+        return (bool)(ebi((TTList*)*(int *)((nint)self + 4), (CTLTreeItem *)pItem, (CCellID*)*(int *)((nint)self + 8), false));
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool gkc(CLevelCheckIsTreeItemAccessible *self, CTreeItem *pItem)
     {
-        return (bool)(ebg(*(int *)((nint)self + 4), (CTLTreeItem *)pItem, *(int *)((nint)self + 8), false));
+        return (bool)(ebg((TTList*)*(int *)((nint)self + 4), (CTLTreeItem *)pItem, (CCellID*)*(int *)((nint)self + 8), false));
     }
     /// <summary>
     /// Moves the cursor forward: first through items after the cell's item, then through siblings,
@@ -1121,7 +1121,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool glh(TTList *self, CCellID *objCellID)
     {
-        epn(objCellID, efy((CTLView *)((nint)self + 1032), 0));
+        epn(objCellID, efy((CTLView *)((nint)self + 1032), null));
         int kind = *(int *)((nint)objCellID + 12);
         if ((0 == kind))
         {
@@ -1152,7 +1152,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool gll(TTList *self, CCellID *objCellID)
     {
-        epn(objCellID, efy((CTLView *)((nint)self + 1032), 0));
+        epn(objCellID, efy((CTLView *)((nint)self + 1032), null));
         int kind = *(int *)((nint)objCellID + 12);
         if ((0 == kind))
         {
@@ -1179,7 +1179,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool glx(TTList *self, CCellID *objCellID)
     {
-        epn(objCellID, efy((CTLView *)((nint)self + 1032), 0));
+        epn(objCellID, efy((CTLView *)((nint)self + 1032), null));
         int kind = *(int *)((nint)objCellID + 12);
         if ((0 == kind))
         {
@@ -1213,7 +1213,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool gmc(TTList *self, CCellID *objCellID)
     {
-        epn(objCellID, efy((CTLView *)((nint)self + 1032), 0));
+        epn(objCellID, efy((CTLView *)((nint)self + 1032), null));
         int kind = *(int *)((nint)objCellID + 12);
         if ((0 == kind))
         {

@@ -547,7 +547,7 @@ internal partial class Module1
         uint owner = (uint) *((int*) info + 3);
         if (0 != owner)
         {
-            ibb(owner, info);
+            ibb((TTList*)owner, info);
         }
     }
 

@@ -66,7 +66,7 @@ internal partial class Module1
         {
             case 0:
                 {
-                    CValue* value = krr(*(int*)((byte*)pEntry + 24), cgn);
+                    CValue* value = krr((CValues*)*(int*)((byte*)pEntry + 24), cgn);
                     if (value != null)
                     {
                         return (CVariant*)((byte*)value + 24);

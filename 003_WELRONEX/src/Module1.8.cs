@@ -226,7 +226,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void hom(CTLPrintPreviewDlg* dlg, int lFirstItem, int lLastItem, int lLeftMargin, int lRightMargin, int lTopMargin, int lBottomMargin, char* lpszHeader, char* lpszFooter, PrintOptions Options, int lZoom)
+    internal unsafe static void hom(CTLPrintPreviewDlg* dlg, int lFirstItem, int lLastItem, int lLeftMargin, int lRightMargin, int lTopMargin, int lBottomMargin, char* lpszHeader, char* lpszFooter, WELRONEX.TList.PrintOptions Options, int lZoom)
     {
         *(int*)((byte*)dlg + 44) = lFirstItem;
         *(int*)((byte*)dlg + 48) = lLastItem;

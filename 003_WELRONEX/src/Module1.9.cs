@@ -418,7 +418,7 @@ internal partial class Module1
         {
             SelectObject(hdc, GetStockObject(7));
             SetROP2(hdc, 6);
-            MoveToEx(hdc, *(int*)self, *(int*)((nint)self + 4), 0);
+            MoveToEx(hdc, *(int*)self, *(int*)((nint)self + 4), null);
             LineTo(hdc, *(int*)((nint)self + 8), *(int*)((nint)self + 12));
         }
     }
@@ -447,7 +447,7 @@ internal partial class Module1
         uint bitmap = (uint)(*(int*)self);
         if (bitmap != 0u)
         {
-            DeleteObject(bitmap);
+            DeleteObject((void*)bitmap);
             *(int*)self = 0;
         }
 
@@ -738,7 +738,7 @@ internal partial class Module1
         if (hwnd != 0u && IsWindow(hwnd) != 0)
         {
             hxb(self);
-            DestroyWindow(*(int*)((nint)self + 4));
+            DestroyWindow((HWND__*)*(int*)((nint)self + 4));
         }
 
         *(int*)((nint)self + 4) = 0;
@@ -747,7 +747,7 @@ internal partial class Module1
     internal static unsafe void RtfWindowSetText(CRTFWindow* self, char* lpsz)
     {
         // WM_SETTEXT replaces the whole text of the rich-edit window.
-        SendMessageW(*(int*)((nint)self + 4), 12u, 0u, lpsz);
+        SendMessageW((HWND__*)*(int*)((nint)self + 4), 12u, 0u, (int)lpsz);
     }
 
     internal static unsafe void RegisterExitHandler()
@@ -771,7 +771,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe uint RtfStreamOutCallback(uint dwCookie, byte* pbBuff, int cb, int* pcb)
     {
-        ifs(dwCookie, (sbyte*)pbBuff, cb);
+        ifs((CAnsiString*)dwCookie, (sbyte*)pbBuff, cb);
         *pcb = cb;
         return 0u;
     }
@@ -779,14 +779,14 @@ internal partial class Module1
     internal static unsafe int RtfWindowGetLineCount(CRTFWindow* self)
     {
         // EM_GETLINECOUNT never returns less than 1, even for empty text.
-        return SendMessageW(*(int*)((nint)self + 4), 186u, 0u, 0);
+        return SendMessageW((HWND__*)*(int*)((nint)self + 4), 186u, 0u, 0);
     }
 
     internal static unsafe void RtfWindowRequestResize(CRTFWindow* self, CRect* rc)
     {
         // EM_REQUESTRESIZE makes the control report its needed size. The window rectangle is read
         // afterwards, in screen coordinates.
-        SendMessageW(*(int*)((nint)self + 4), 1089u, 0u, 0);
+        SendMessageW((HWND__*)*(int*)((nint)self + 4), 1089u, 0u, 0);
         GetWindowRect(*(int*)((nint)self + 4), (tagRECT*)rc);
     }
 

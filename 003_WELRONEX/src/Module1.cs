@@ -1250,7 +1250,7 @@ internal partial class Module1
 
 	internal static unsafe void ejf(TStream* a, int b)
 	{
-		eje(*(IntPtr**)((nint)a + 4), b);
+		eje((int)*(IntPtr**)((nint)a + 4), b);
 	}
 
 	internal static unsafe void ejg(TStream* a, void* b, uint e)
@@ -1260,7 +1260,7 @@ internal partial class Module1
 
 	internal static unsafe void ejh(TStream* a, uint* b)
 	{
-		ejd(*(IntPtr**)((nint)a + 4), (int*)b);
+		ejd((int)*(IntPtr**)((nint)a + 4), (int*)b);
 	}
 
 	internal static unsafe void eji(CBstr* a)
@@ -1323,7 +1323,7 @@ internal partial class Module1
 	internal static unsafe void egn(TStream* stream, CBstr* cbstrSrc)
 	{
 		uint num = SysStringByteLen((char*)*(int*)cbstrSrc);
-		eje(*(IntPtr**)((nint)stream + 4), (int)num);
+		eje((int)*(IntPtr**)((nint)stream + 4), (int)num);
 		if (num != 0u)
 		{
 			gqz(*(void**)((nint)stream + 4), (void*)*(int*)cbstrSrc, num);

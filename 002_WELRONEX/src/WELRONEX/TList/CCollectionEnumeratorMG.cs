@@ -20,7 +20,7 @@ namespace WELRONEX.TList
 			{
 				// The count is captured once; a null collection gives -1, so Current always throws
 				// for it.
-				m_lCount = m_pMappedColl.get_Count();
+				m_lCount = m_pMappedColl.Count;
 			}
 			else
 			{

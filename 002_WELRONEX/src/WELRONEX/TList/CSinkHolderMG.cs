@@ -50,6 +50,6 @@ namespace WELRONEX.TList
 			return m_pSink;
 		}
 
-		protected internal abstract object GetThisAsCObject();
+		protected abstract object GetThisAsCObject();
 	}
 }

@@ -11,7 +11,7 @@ namespace WELRONEX.TList
 
 		private void GenerateException(ushort errCode)
 		{
-			Module.TList_ThrowException(errCode);
+			Module1.TList_ThrowException(errCode);
 		}
 
 		private ICheckboxSinkMG GetParentSinkMG()
@@ -19,7 +19,7 @@ namespace WELRONEX.TList
 			return GetSinkMG() as ICheckboxSinkMG;
 		}
 
-		protected internal override object GetThisAsCObject()
+		protected override object GetThisAsCObject()
 		{
 			return this;
 		}
@@ -35,7 +35,7 @@ namespace WELRONEX.TList
 				int stateMode;
 				if (checkboxX != null)
 				{
-					stateMode = *(int*)Module.cmd((bz*)((nint)checkboxX + 20));
+					stateMode = *(int*)Module1.evy((dq*)((nint)checkboxX + 20));
 				}
 				else
 				{
@@ -53,8 +53,8 @@ namespace WELRONEX.TList
 				CEdObjCheckbox* checkboxX = CreateCheckboxX();
 				if (checkboxX != null)
 				{
-					*(int*)Module.cmd((bz*)((nint)checkboxX + 20)) = (int)value;
-					Module.eaf((CEdObjectChangeSinkHolder*)checkboxX);
+					*(int*)Module1.evy((dq*)((nint)checkboxX + 20)) = (int)value;
+					Module1.grw((CEdObjectChangeSinkHolder*)checkboxX);
 				}
 			}
 		}
@@ -67,7 +67,7 @@ namespace WELRONEX.TList
 				CEdObjCheckbox* checkboxX = GetCheckboxX();
 				if (checkboxX != null)
 				{
-					result = Module.cso(Module.ejp(checkboxX));
+					result = Module1.PictureToImage(Module1.hbn(checkboxX));
 				}
 				return result;
 			}
@@ -78,8 +78,8 @@ namespace WELRONEX.TList
 				{
 					// Setting any picture switches the appearance to Custom first.
 					Appearance = CheckboxAppearance.Custom;
-					CPictureX* pic = Module.csn(value);
-					Module.ejq(checkboxX, pic);
+					CPictureX* pic = Module1.ImageToPicture(value);
+					Module1.SetCheckboxCheckedPicture(checkboxX, pic);
 				}
 			}
 		}
@@ -92,7 +92,7 @@ namespace WELRONEX.TList
 				CEdObjCheckbox* checkboxX = GetCheckboxX();
 				if (checkboxX != null)
 				{
-					result = Module.cso(Module.ejr(checkboxX));
+					result = Module1.PictureToImage(Module1.hbp(checkboxX));
 				}
 				return result;
 			}
@@ -102,8 +102,8 @@ namespace WELRONEX.TList
 				if (checkboxX != null)
 				{
 					Appearance = CheckboxAppearance.Custom;
-					CPictureX* pic = Module.csn(value);
-					Module.ejs(checkboxX, pic);
+					CPictureX* pic = Module1.ImageToPicture(value);
+					Module1.SetCheckboxUncheckedPicture(checkboxX, pic);
 				}
 			}
 		}
@@ -116,7 +116,7 @@ namespace WELRONEX.TList
 				CEdObjCheckbox* checkboxX = GetCheckboxX();
 				if (checkboxX != null)
 				{
-					result = Module.cso(Module.ejt(checkboxX));
+					result = Module1.PictureToImage(Module1.hbr(checkboxX));
 				}
 				return result;
 			}
@@ -126,8 +126,8 @@ namespace WELRONEX.TList
 				if (checkboxX != null)
 				{
 					Appearance = CheckboxAppearance.Custom;
-					CPictureX* pic = Module.csn(value);
-					Module.eju(checkboxX, pic);
+					CPictureX* pic = Module1.ImageToPicture(value);
+					Module1.SetCheckboxGrayedPicture(checkboxX, pic);
 				}
 			}
 		}
@@ -140,7 +140,7 @@ namespace WELRONEX.TList
 				int options;
 				if (checkboxX != null)
 				{
-					options = *(int*)((nint)Module.cmd((bz*)((nint)checkboxX + 20)) + 4);
+					options = *(int*)((nint)Module1.evy((dq*)((nint)checkboxX + 20)) + 4);
 				}
 				else
 				{
@@ -158,7 +158,7 @@ namespace WELRONEX.TList
 				CEdObjCheckbox* checkboxX = CreateCheckboxX();
 				if (checkboxX != null)
 				{
-					Module.eag(checkboxX, (int)value);
+					Module1.grx(checkboxX, (int)value);
 				}
 			}
 		}
@@ -171,7 +171,7 @@ namespace WELRONEX.TList
 				CEdObjCheckbox* checkboxX = GetCheckboxX();
 				if (checkboxX != null)
 				{
-					result = Module.hkh((CVariant*)((nint)Module.cmd((bz*)((nint)checkboxX + 20)) + 36));
+					result = TListNative.VariantToObject((CVariant*)((nint)Module1.evy((dq*)((nint)checkboxX + 20)) + 36));
 				}
 				return result;
 			}
@@ -185,7 +185,7 @@ namespace WELRONEX.TList
 				CEdObjCheckbox* checkboxX = GetCheckboxX();
 				if (checkboxX != null)
 				{
-					result = Module.hkh((CVariant*)((nint)Module.cmd((bz*)((nint)checkboxX + 20)) + 20));
+					result = TListNative.VariantToObject((CVariant*)((nint)Module1.evy((dq*)((nint)checkboxX + 20)) + 20));
 				}
 				return result;
 			}
@@ -199,7 +199,7 @@ namespace WELRONEX.TList
 				CEdObjCheckbox* checkboxX = GetCheckboxX();
 				if (checkboxX != null)
 				{
-					result = Module.hkh((CVariant*)((nint)Module.cmd((bz*)((nint)checkboxX + 20)) + 52));
+					result = TListNative.VariantToObject((CVariant*)((nint)Module1.evy((dq*)((nint)checkboxX + 20)) + 52));
 				}
 				return result;
 			}
@@ -213,7 +213,7 @@ namespace WELRONEX.TList
 				int appearance;
 				if (checkboxX != null)
 				{
-					appearance = *(int*)((nint)Module.cmd((bz*)((nint)checkboxX + 20)) + 68);
+					appearance = *(int*)((nint)Module1.evy((dq*)((nint)checkboxX + 20)) + 68);
 				}
 				else
 				{
@@ -232,7 +232,7 @@ namespace WELRONEX.TList
 				CEdObjCheckbox* checkboxX = CreateCheckboxX();
 				if (checkboxX != null)
 				{
-					Module.ejv(checkboxX, (int)value);
+					Module1.SetCheckboxAppearance(checkboxX, (int)value);
 				}
 			}
 		}

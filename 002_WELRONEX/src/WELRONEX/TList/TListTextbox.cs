@@ -11,7 +11,7 @@ namespace WELRONEX.TList
 
 		private void GenerateException(ushort errCode)
 		{
-			Module.TList_ThrowException(errCode);
+			Module1.TList_ThrowException(errCode);
 		}
 
 		private ITextboxSinkMG GetParentSinkMG()
@@ -19,7 +19,7 @@ namespace WELRONEX.TList
 			return GetSinkMG() as ITextboxSinkMG;
 		}
 
-		protected internal override object GetThisAsCObject()
+		protected override object GetThisAsCObject()
 		{
 			return this;
 		}
@@ -32,7 +32,7 @@ namespace WELRONEX.TList
 				int maxLength;
 				if (textboxX != null)
 				{
-					maxLength = *(int*)((nint)Module.dbu((el*)((nint)textboxX + 20)) + 4);
+					maxLength = *(int*)((nint)Module1.fog((df*)((nint)textboxX + 20)) + 4);
 				}
 				else
 				{
@@ -51,7 +51,7 @@ namespace WELRONEX.TList
 				CEdObjTextbox* textboxX = CreateTextboxX();
 				if (textboxX != null)
 				{
-					Module.erc(textboxX, value);
+					Module1.hii(textboxX, value);
 				}
 			}
 		}
@@ -64,7 +64,7 @@ namespace WELRONEX.TList
 				int options;
 				if (textboxX != null)
 				{
-					options = *(int*)Module.dbu((el*)((nint)textboxX + 20));
+					options = *(int*)Module1.fog((df*)((nint)textboxX + 20));
 				}
 				else
 				{
@@ -83,7 +83,7 @@ namespace WELRONEX.TList
 				CEdObjTextbox* textboxX = CreateTextboxX();
 				if (textboxX != null)
 				{
-					Module.erd(textboxX, (int)value);
+					Module1.hij(textboxX, (int)value);
 				}
 			}
 		}
@@ -96,7 +96,7 @@ namespace WELRONEX.TList
 				int minWidth;
 				if (textboxX != null)
 				{
-					minWidth = *(int*)((nint)Module.dbu((el*)((nint)textboxX + 20)) + 12);
+					minWidth = *(int*)((nint)Module1.fog((df*)((nint)textboxX + 20)) + 12);
 				}
 				else
 				{
@@ -119,7 +119,7 @@ namespace WELRONEX.TList
 				CEdObjTextbox* textboxX = CreateTextboxX();
 				if (textboxX != null)
 				{
-					Module.erf(textboxX, value);
+					Module1.hil(textboxX, value);
 				}
 			}
 		}
@@ -132,7 +132,7 @@ namespace WELRONEX.TList
 				int maxWidth;
 				if (textboxX != null)
 				{
-					maxWidth = *(int*)((nint)Module.dbu((el*)((nint)textboxX + 20)) + 16);
+					maxWidth = *(int*)((nint)Module1.fog((df*)((nint)textboxX + 20)) + 16);
 				}
 				else
 				{
@@ -155,7 +155,7 @@ namespace WELRONEX.TList
 				CEdObjTextbox* textboxX = CreateTextboxX();
 				if (textboxX != null)
 				{
-					Module.erg(textboxX, value);
+					Module1.him(textboxX, value);
 				}
 			}
 		}
@@ -169,7 +169,7 @@ namespace WELRONEX.TList
 				int heightScale;
 				if (textboxX != null)
 				{
-					heightScale = *(int*)((nint)Module.dbu((el*)((nint)textboxX + 20)) + 8);
+					heightScale = *(int*)((nint)Module1.fog((df*)((nint)textboxX + 20)) + 8);
 				}
 				else
 				{
@@ -187,7 +187,7 @@ namespace WELRONEX.TList
 				CEdObjTextbox* textboxX = CreateTextboxX();
 				if (textboxX != null)
 				{
-					Module.ere(textboxX, (int)value);
+					Module1.hik(textboxX, (int)value);
 				}
 			}
 		}
@@ -200,7 +200,7 @@ namespace WELRONEX.TList
 				int minHeight;
 				if (textboxX != null)
 				{
-					minHeight = *(int*)((nint)Module.dbu((el*)((nint)textboxX + 20)) + 20);
+					minHeight = *(int*)((nint)Module1.fog((df*)((nint)textboxX + 20)) + 20);
 				}
 				else
 				{
@@ -223,7 +223,7 @@ namespace WELRONEX.TList
 				CEdObjTextbox* textboxX = CreateTextboxX();
 				if (textboxX != null)
 				{
-					Module.erh(textboxX, value);
+					Module1.hin(textboxX, value);
 				}
 			}
 		}
@@ -236,7 +236,7 @@ namespace WELRONEX.TList
 				int maxHeight;
 				if (textboxX != null)
 				{
-					maxHeight = *(int*)((nint)Module.dbu((el*)((nint)textboxX + 20)) + 24);
+					maxHeight = *(int*)((nint)Module1.fog((df*)((nint)textboxX + 20)) + 24);
 				}
 				else
 				{
@@ -258,7 +258,7 @@ namespace WELRONEX.TList
 				CEdObjTextbox* textboxX = CreateTextboxX();
 				if (textboxX != null)
 				{
-					Module.eri(textboxX, value);
+					Module1.hio(textboxX, value);
 				}
 			}
 		}

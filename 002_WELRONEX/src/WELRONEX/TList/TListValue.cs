@@ -11,12 +11,12 @@ namespace WELRONEX.TList
 			return GetSinkMG() as IValueSinkMG;
 		}
 
-		protected internal override object GetThisAsCObject()
+		protected override object GetThisAsCObject()
 		{
 			return this;
 		}
 
-		public unsafe string Name => Module.csj(m_pAttribute->m_pName);
+		public unsafe string Name => Module1.NativeToString(m_pAttribute->m_pName);
 
 		/// <summary>
 		/// Returns -1 when no value sink is connected.

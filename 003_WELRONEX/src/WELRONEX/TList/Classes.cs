@@ -520,6 +520,19 @@ namespace WELRONEX.TList
 			{
 				return this.m_pOwner as CSinkHolderMG;
 			}
+			/// <summary>
+			/// The items list belongs to the native combo box, so it exists only once the combo box does.
+			/// </summary>
+			public virtual unsafe CEdObjComboItems* GetComboItemsX()
+			{
+				CEdObjCombobox* pComboboxX = this.m_pOwner.GetComboboxX();
+				return (pComboboxX != null) ? Module1.exj(pComboboxX) : null;
+			}
+			public virtual unsafe CEdObjComboItems* CreateComboItemsX()
+			{
+				CEdObjCombobox* pComboboxX = this.m_pOwner.CreateComboboxX();
+				return (pComboboxX != null) ? Module1.exj(pComboboxX) : null;
+			}
 		}
         
 		XComboItemsSinkMG m_pComboItemsSinkMG;
@@ -1209,6 +1222,16 @@ namespace WELRONEX.TList
 			{
 				return this.m_pOwner as CSinkHolderMG;
 			}
+			public unsafe CEdObjCheckbox* GetCheckboxX() => this.m_pOwner.GetCheckboxX();
+			public unsafe CEdObjCheckbox* CreateCheckboxX() => this.m_pOwner.CreateCheckboxX();
+			public unsafe CEdObjTextbox* GetTextboxX() => this.m_pOwner.GetTextboxX();
+			public unsafe CEdObjTextbox* CreateTextboxX() => this.m_pOwner.CreateTextboxX();
+			public unsafe CEdObjSpin* GetSpinX() => this.m_pOwner.GetSpinX();
+			public unsafe CEdObjSpin* CreateSpinX() => this.m_pOwner.CreateSpinX();
+			public unsafe CEdObjCombobox* GetComboboxX() => this.m_pOwner.GetComboboxX();
+			public unsafe CEdObjCombobox* CreateComboboxX() => this.m_pOwner.CreateComboboxX();
+			public unsafe CEdObjDateTime* GetDateTimeX() => this.m_pOwner.GetDateTimeX();
+			public unsafe CEdObjDateTime* CreateDateTimeX() => this.m_pOwner.CreateDateTimeX();
 		}
 		TListCellDef m_pCellDefMG;
 

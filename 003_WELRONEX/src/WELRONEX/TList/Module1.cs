@@ -7,8 +7,6 @@ using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using System.Windows.Forms.ComponentModel;
 using System.Runtime.InteropServices;
-namespace WELRONEX.TList
-{
     static partial class Module1
     {
         // Reverses a zero terminated wide string in place.
@@ -628,7 +626,7 @@ namespace WELRONEX.TList
         internal static unsafe int DateTimeCtrlSetFormat(CDateTimeCtrlEx* pCtrl, char* pstrFormat)
         {
             // DTM_SETFORMATW
-            return SendMessageW(*(HWND__**)((byte*)pCtrl + 4), 0x1032u, 0u, pstrFormat);
+            return SendMessageW(*(HWND__**)((byte*)pCtrl + 4), 0x1032u, 0u, (int)pstrFormat);
         }
         #endregion DateTimeCtrlEx
 
@@ -746,32 +744,32 @@ namespace WELRONEX.TList
         internal static unsafe void EditCellNotifyKeyUp(CEditCellNotify* pNotify, int* bCancel, int* iKeyCode)
         {
             int iShift = GetKeyState();
-            if (efz(*(int*)((byte*)pNotify + 12)) != null)
+            if (efz((TTList*)*(int*)((byte*)pNotify + 12)) != null)
             {
                 int pGrid = *(int*)((byte*)pNotify + 12);
                 CSafeOleGridCell* pCell = (CSafeOleGridCell*)(pGrid + 1712);
-                *bCancel = egk(pGrid + 1756).Fire_GCEditingKeyUp(pCell, iKeyCode, iShift) == 0 ? 1 : 0;
+                *bCancel = egk((es*)(pGrid + 1756)).Fire_GCEditingKeyUp(pCell, iKeyCode, iShift) == 0 ? 1 : 0;
             }
         }
 
         internal static unsafe void EditCellNotifyKeyPress(CEditCellNotify* pNotify, int* bCancel, int* iKeyChar)
         {
-            if (egk(*(int*)((byte*)pNotify + 12) + 1756) != null)
+            if (egk((es*)(*(int*)((byte*)pNotify + 12) + 1756)) != null)
             {
                 int pGrid = *(int*)((byte*)pNotify + 12);
                 CSafeOleGridCell* pCell = (CSafeOleGridCell*)(pGrid + 1712);
-                *bCancel = egk(pGrid + 1756).Fire_GCEditingKeyPress(pCell, iKeyChar) == 0 ? 1 : 0;
+                *bCancel = egk((es*)(pGrid + 1756)).Fire_GCEditingKeyPress(pCell, iKeyChar) == 0 ? 1 : 0;
             }
         }
 
         internal static unsafe void EditCellNotifyKeyDown(CEditCellNotify* pNotify, int* bCancel, int* iKeyCode)
         {
-            if (egk(*(int*)((byte*)pNotify + 12) + 1756) != null)
+            if (egk((es*)(*(int*)((byte*)pNotify + 12) + 1756)) != null)
             {
                 int iShift = GetKeyState();
                 int pGrid = *(int*)((byte*)pNotify + 12);
                 CSafeOleGridCell* pCell = (CSafeOleGridCell*)(pGrid + 1712);
-                *bCancel = egk(pGrid + 1756).Fire_GCEditingKeyDown(pCell, iKeyCode, iShift) == 0 ? 1 : 0;
+                *bCancel = egk((es*)(pGrid + 1756)).Fire_GCEditingKeyDown(pCell, iKeyCode, iShift) == 0 ? 1 : 0;
             }
         }
         #endregion EditCellNotify
@@ -986,7 +984,7 @@ namespace WELRONEX.TList
         internal static unsafe void EditComboAddItem(CEditCombo* pCombo, void* pData)
         {
             // CB_ADDSTRING
-            SendMessageW(*(HWND__**)((byte*)pCombo + 24), 0x143u, 0u, pData);
+            SendMessageW(*(HWND__**)((byte*)pCombo + 24), 0x143u, 0u, (int)pData);
         }
 
         internal static unsafe void EditComboMeasureItem(CEditCombo* pCombo, int lIndex, tagMEASUREITEMSTRUCT* lpMIS)
@@ -1180,7 +1178,7 @@ namespace WELRONEX.TList
             GetLocaleInfoW(0x400u, dwFlags, pBuffer, iLen);
             // The length is taken again from what the second call actually wrote, and the string
             // is set to that.
-            int iNewLen = dty(*(int*)strData);
+            int iNewLen = dty((char*)*(int*)strData);
             dtq((ATL.at*)strData, iNewLen);
         }
 
@@ -1285,4 +1283,3 @@ namespace WELRONEX.TList
             *(int*)((byte*)pNotify + 16) = 0;
         }
     }
-}

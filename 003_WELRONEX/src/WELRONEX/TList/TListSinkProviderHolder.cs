@@ -173,7 +173,7 @@ namespace WELRONEX.TList
                 if (value == null)
                 {
                     TListCellDef cellDef = new TListCellDef(m_pCellDefSinkMG, 0, 6);
-                    cellDef.RemoveDataFromCellDef(0);
+                    cellDef.RemoveDataFromCellDef(null);
                 }
             }
         }
@@ -248,6 +248,11 @@ namespace WELRONEX.TList
             m_pOwner = pParent;
         }
 
+        public virtual void SetRedraw(int bRedraw)
+        {
+            m_pOwner.Redraw = bRedraw != 0;
+        }
+
         public virtual CSinkHolderMG GetSinkHolderMG()
         {
             return m_pOwner.GetTListWin_CSinkHolderMG();
@@ -280,6 +285,11 @@ namespace WELRONEX.TList
         public TListWin_LevelDefsSinkMG(TListWin pParent)
         {
             m_pOwner = pParent;
+        }
+
+        public virtual void SetRedraw(int bRedraw)
+        {
+            m_pOwner.Redraw = bRedraw != 0;
         }
 
         public virtual CSinkHolderMG GetSinkHolderMG()
@@ -325,6 +335,11 @@ namespace WELRONEX.TList
             m_pOwner = pParent;
         }
 
+        public virtual void SetRedraw(int bRedraw)
+        {
+            m_pOwner.Redraw = bRedraw != 0;
+        }
+
         public virtual CSinkHolderMG GetSinkHolderMG()
         {
             return m_pOwner.GetTListWin_CSinkHolderMG();
@@ -367,6 +382,11 @@ namespace WELRONEX.TList
             m_pOwner = pParent;
         }
 
+        public virtual void SetRedraw(int bRedraw)
+        {
+            m_pOwner.Redraw = bRedraw != 0;
+        }
+
         public virtual CSinkHolderMG GetSinkHolderMG()
         {
             return m_pOwner.GetTListWin_CSinkHolderMG();
@@ -405,6 +425,11 @@ namespace WELRONEX.TList
             m_pOwner = pParent;
         }
 
+        public virtual void SetRedraw(int bRedraw)
+        {
+            m_pOwner.Redraw = bRedraw != 0;
+        }
+
         public virtual CSinkHolderMG GetSinkHolderMG()
         {
             return m_pOwner.GetTListWin_CSinkHolderMG();
@@ -427,6 +452,11 @@ namespace WELRONEX.TList
         public TListWin_DefItemCellDefSinkMG(TListWin pParent)
         {
             m_pOwner = pParent;
+        }
+
+        public virtual void SetRedraw(int bRedraw)
+        {
+            m_pOwner.Redraw = bRedraw != 0;
         }
 
         public virtual CSinkHolderMG GetSinkHolderMG()

@@ -835,7 +835,7 @@ namespace WELRONEX.TList
 			}
 		}
 		/// <summary>
-		/// Holds only its owner reference and adds no members of its own.
+		/// Passes redraw requests on to the control's Redraw property.
 		/// </summary>
 		private class XRedrawMG : IRedrawMG
 		{
@@ -843,6 +843,10 @@ namespace WELRONEX.TList
 			public XRedrawMG(TListWin pOwner)
 			{
 				m_pOwner = pOwner;
+			}
+			public virtual void SetRedraw(int bRedraw)
+			{
+				m_pOwner.Redraw = bRedraw != 0;
 			}
 		}
 	}

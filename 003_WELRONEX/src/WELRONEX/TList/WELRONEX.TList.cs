@@ -452,8 +452,23 @@ namespace WELRONEX.TList
     // Type: WELRONEX.TList.CCollectionMG
     public abstract partial class CCollectionMG : CSinkHolderMG, ICollection
     {
+        private int m_iStamp;
+
         protected CCollectionMG()
         {
+        }
+
+        public abstract int Count { get; }
+
+        internal abstract object GetItem_Coll(int lIndex);
+
+        /// <summary>
+        /// True once the modification stamp differs from the one taken when the last enumeration
+        /// began.
+        /// </summary>
+        internal bool IsModified()
+        {
+            return this.GetModificationStamp() != this.m_iStamp;
         }
 
         /// <summary>
@@ -531,6 +546,7 @@ namespace WELRONEX.TList
         /// </summary>
         public virtual IEnumerator GetEnumerator()
         {
+            this.m_iStamp = this.GetModificationStamp();
             return (IEnumerator) new CCollectionEnumeratorMG(this);
         }
     }

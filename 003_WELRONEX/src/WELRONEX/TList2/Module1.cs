@@ -1,5 +1,3 @@
-namespace WELRONEX.TList2
-{
 	internal partial class Module1
 	{
 	internal static unsafe bool IsHyperlinkString(ATL.CStringT* str, void* pv)
@@ -1159,5 +1157,4 @@ namespace WELRONEX.TList2
 	}
 
 	internal static unsafe CTLTreeItem* GetItem(TreeItemPtr* pThis) => (CTLTreeItem*)(*(int*)pThis);
-}
 }
