@@ -1,6 +1,7 @@
 // Stand-in for the C runtime and the BSTR/VARIANT helpers (msvcrt, kernel32 lstr*, oleaut32) that the
 // tree-list's native code calls: memory and string functions done for real on unmanaged memory and
-// through Marshal; formatting with a native va_list and local time, which .NET cannot take, are neutral.
+// through Marshal, the heap kept below 2 GB (mmap with MAP_32BIT) since the native code keeps pointers in
+// 32-bit ints; formatting with a native va_list and local time, which .NET cannot take, are neutral.
 using System;
 using System.Runtime.InteropServices;
 
@@ -8,9 +9,11 @@ internal partial class Module1
 {
 	internal static unsafe void* @new(uint a0) => calloc(a0 == 0 ? 1u : a0, 1);
 	internal static unsafe void delete(void* a0) => free(a0);
-	internal static unsafe char* malloc(uint a0) => (char*)Marshal.AllocHGlobal((IntPtr)(a0 == 0 ? 1 : a0));
+	[DllImport("libc", EntryPoint = "mmap")] private static extern unsafe void* mmap(void* addr, UIntPtr length, int prot, int flags, int fd, IntPtr offset);
+	[DllImport("libc", EntryPoint = "munmap")] private static extern unsafe int munmap(void* addr, UIntPtr length);
+	internal static unsafe char* malloc(uint a0) { ulong n = (ulong)a0 + 16; byte* p = (byte*)mmap(null, (UIntPtr)n, 3, 0x22 | 0x40, -1, IntPtr.Zero); if (p == (byte*)-1) return null; *(ulong*)p = n; return (char*)(p + 16); }
 	internal static unsafe void* calloc(uint a0, uint a1) { uint n = a0 * a1; void* p = malloc(n); memset(p, 0, n); return p; }
-	internal static unsafe void free(void* a0) { if (a0 != null) Marshal.FreeHGlobal((IntPtr)a0); }
+	internal static unsafe void free(void* a0) { if (a0 != null) { byte* p = (byte*)a0 - 16; munmap(p, (UIntPtr)(*(ulong*)p)); } }
 	internal static unsafe int memcmp(void* a0, void* a1, uint a2) { for (uint i = 0; i < a2; i++) if (((byte*)a0)[i] != ((byte*)a1)[i]) return ((byte*)a0)[i] < ((byte*)a1)[i] ? -1 : 1; return 0; }
 	internal static unsafe void* memcpy(void* a0, void* a1, uint a2) { Buffer.MemoryCopy(a1, a0, a2, a2); return a0; }
 	internal static unsafe int memcpy_s(void* a0, uint a1, void* a2, uint a3) { if (a3 == 0) return 0; if (a0 == null || a2 == null) return 22; if (a1 < a3) { memset(a0, 0, a1); return 34; } memcpy(a0, a2, a3); return 0; }

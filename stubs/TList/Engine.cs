@@ -520,7 +520,7 @@ internal partial class Module1
 	internal static unsafe void ixr(TTList* a0, CTreeItem* a1) { }
 	internal static unsafe void ixu(TTList* a0, CTreeItem* a1) { }
 	internal static unsafe void iyq(CTLView* a0) { }
-	internal static unsafe void jbl(TTList* a0, int a1) { }
+	internal static unsafe ushort jbl(TTList* a0, int a1) => default;
 	internal static unsafe int jbs(TTList* a0) => default;
 	internal static unsafe CTreeItem* jbt(TTList* a0, CPoint a1, int a2) => default;
 	internal static unsafe char* jcg(TTList* a0, CTreeItem* a1) => default;

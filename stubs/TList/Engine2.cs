@@ -3,12 +3,15 @@
 // Neutral results (0, false, null), no logic.
 internal partial class Module1
 {
-	internal static unsafe System.Drawing.Color ARGB(int a0) => default;
 	internal static unsafe CAttribute* AttrActivatable;
 	internal static unsafe CAttribute* AttrAlignment;
 	internal static unsafe CAttribute* AttrBackColor;
 	internal static unsafe CAttribute* AttrBorderColor;
 	internal static unsafe CAttribute* AttrBorderStyle;
+	internal static unsafe CAttribute* AttrCheckboxValue;
+	internal static unsafe CAttribute* AttrEditable;
+	internal static unsafe CAttribute* AttrEditableStartOptions;
+	internal static unsafe CAttribute* AttrEditStyle;
 	internal static unsafe CAttribute* AttrFont3D;
 	internal static unsafe CAttribute* AttrFontShadowColor;
 	internal static unsafe CAttribute* AttrFontShadowSelectedColor;
@@ -16,6 +19,7 @@ internal partial class Module1
 	internal static unsafe CAttribute* AttrGradientColorFrom;
 	internal static unsafe CAttribute* AttrGradientColorTo;
 	internal static unsafe CAttribute* AttrGradientStyle;
+	internal static unsafe CAttribute* AttrKeyboardNavigation;
 	internal static unsafe CAttribute* AttrInnerBackColor;
 	internal static unsafe CAttribute* AttrInnerBorderColor;
 	internal static unsafe CAttribute* AttrInnerBorderStyle;
@@ -35,6 +39,7 @@ internal partial class Module1
 	internal static unsafe CAttribute* AttrSelBorderStyle;
 	internal static unsafe CAttribute* AttrSelectable;
 	internal static unsafe CAttribute* AttrSelForeColor;
+	internal static unsafe CAttribute* AttrTag;
 	internal static unsafe CAttribute* AttrTextAlignment;
 	internal static unsafe CAttribute* AttrTree;
 	internal static unsafe int cea;
@@ -47,18 +52,23 @@ internal partial class Module1
 	internal static unsafe CCellDef* ColDef_GetOrCreateCellDef(CColDef* a0) => default;
 	internal static unsafe CValue* ColDef_GetOrCreateValue(CColDef* a0) => default;
 	internal static unsafe void ColDef_SetWidth(CColDef* a0, int a1) { }
+	internal static unsafe CFontX* CellDef_GetFontX(CCellDef* a0) => default;
+	internal static unsafe void CellDef_SetFont(CCellDef* a0, System.Drawing.Font a1) { }
+	internal static unsafe void CellDef_SetFontX(CCellDef* a0, CFontX* a1) { }
+	internal static unsafe CEdObjComboItem* ComboItems_Add(CEdObjComboItems* a0, CVariant* a1) => default;
 	internal static unsafe void CValues_RemoveAttribute(CValues* a0, CAttribute* a1) { }
+	internal static unsafe CValue* CValues_GetOrCreateValue(CValues* a0, CAttribute* a1) => default;
+	internal static unsafe void CValues_SetAttribute(CValues* a0, CAttribute* a1, CVariant* a2) { }
+	internal static unsafe void CValues_SetEnum(CValues* a0, CAttribute* a1, int a2, int a3) { }
 	internal static unsafe string fcz(int a0) => default;
 	internal static unsafe int fdd(System.Drawing.Image a0) => default;
-	internal static unsafe System.Drawing.Color fdg(long a0) => default;
-	internal static unsafe uint fdh(System.Drawing.Color a0) => default;
-	internal static unsafe int fdi(int a0, int a1) => default;
-	internal static unsafe int fdj(short a0) => default;
 	internal static unsafe void fry(CFontWrapperX* a0) { }
 	internal static unsafe void fsc(CFontWrapperX* a0, float a1) { }
 	internal static unsafe void fsf(CFontWrapperX* a0, string a1) { }
 	internal static unsafe void ftv(uint a0, int a1) { }
+	internal static unsafe CLevelDef* LevelDefs_GetOrCreateLevelDef(CLevelDefs* a0, int a1) => default;
 	internal static unsafe CCellDef* GetCellDefForItem(TTListItemValue* a0, int a1) => default;
+	internal static unsafe CCellDef* GetOrCreateCellDefForItem(TTList* a0, CTreeItem* a1, int a2) => default;
 	internal static unsafe ushort Grid_DeselectItem(CTListGrid* a0, CTLTreeItem* a1) => default;
 	internal static unsafe int Grid_GetItemIndex(CTListGrid* a0, CTLTreeItem* a1) => default;
 	internal static unsafe bool Grid_IsItemSelected(CTListGrid* a0, CTLTreeItem* a1) => default;
@@ -74,7 +84,7 @@ internal partial class Module1
 	internal static unsafe CEdObjCombobox* gta(WELRONEX.TList.TListCellDef a0, int a1, int a2) => default;
 	internal static unsafe CEdObjDateTime* gtb(WELRONEX.TList.TListCellDef a0, int a1) => default;
 	internal static unsafe CEdObjDateTime* gtc(WELRONEX.TList.TListCellDef a0, int a1, int a2) => default;
-	internal static unsafe int gtq(CTListGrid* a0) => default;
+	internal static unsafe CTreeItem* gtq(CTListGrid* a0) => default;
 	internal static unsafe ushort gyw(CTListSubject* a0, uint a1) => default;
 	internal static unsafe ushort gzb(CTListSubject* a0, uint a1) => default;
 	internal static unsafe ushort gzc(CTListSubject* a0, uint a1) => default;
@@ -144,14 +154,15 @@ internal partial class Module1
 	internal static unsafe bool TLIis_gcell_sel(CTListGrid* a0, int a1, int a2) => default;
 	internal static unsafe ushort TLIreset_gcell_sel(CTListGrid* a0, int a1, int a2) => default;
 	internal static unsafe ushort TLIset_gcell_sel(CTListGrid* a0, int a1, int a2) => default;
-	internal static unsafe ushort TList_ExpandItem(int a0, CTreeItem* a1, int a2) => default;
+	internal static unsafe ushort TList_ExpandItem(TTList* a0, CTreeItem* a1, int a2) => default;
 	internal static unsafe int TList_iItemWasWh(TTList* a0, CTreeItem* a1) => default;
 	internal static unsafe int TList_ItemBM(TTList* a0, CTreeItem* a1) => default;
-	internal static unsafe int TList_ItemExpanded(int a0, CTreeItem* a1) => default;
-	internal static unsafe int TList_ItemIndent(int a0, CTreeItem* a1) => default;
+	internal static unsafe int TList_ItemExpanded(TTList* a0, CTreeItem* a1) => default;
+	internal static unsafe int TList_ItemIndent(TTList* a0, CTreeItem* a1) => default;
 	internal static unsafe bool TList_ItemSelected(TTList* a0, CTreeItem* a1) => default;
-	internal static unsafe int TList_ItemVisible(int a0, CTreeItem* a1) => default;
-	internal static unsafe int TList_m_bVirtualParent(int a0, CTreeItem* a1) => default;
+	internal static unsafe int TList_ItemVisible(TTList* a0, CTreeItem* a1) => default;
+	internal static unsafe int TList_m_bVirtualParent(TTList* a0, CTreeItem* a1) => default;
+	internal static unsafe ushort TList_AddItemRelative(TTList* a0, char* a1, short a2, int a3, int a4, CTreeItem** a5) => default;
 	internal static unsafe CTLTreeItem* TList_pTLParTLTI(CTreeItem* a0) => default;
 	internal static unsafe CTLTree* TList_pTLTreeWh(CTreeItem* a0) => default;
 	internal static unsafe ushort TList_SelectItem(TTList* a0, CTreeItem* a1, int a2) => default;
@@ -159,9 +170,9 @@ internal partial class Module1
 	internal static unsafe ushort TList_SetItemSortKey(TTList* a0, CTreeItem* a1, CAttribute* a2, int a3) => default;
 	internal static unsafe ushort TList_SetItemSortMethod(TTList* a0, CTreeItem* a1, int a2, int a3) => default;
 	internal static unsafe ushort TList_SetItemSortStyle(TTList* a0, CTreeItem* a1, int a2, int a3) => default;
-	internal static unsafe ushort TList_SetVirtualCount(int a0, CTreeItem* a1, int a2) => default;
-	internal static unsafe ushort TList_SetVirtualParent(int a0, CTreeItem* a1, int a2) => default;
-	internal static unsafe int TList_VirtualCount(int a0, CTreeItem* a1) => default;
+	internal static unsafe ushort TList_SetVirtualCount(TTList* a0, CTreeItem* a1, int a2) => default;
+	internal static unsafe ushort TList_SetVirtualParent(TTList* a0, CTreeItem* a1, int a2) => default;
+	internal static unsafe int TList_VirtualCount(TTList* a0, CTreeItem* a1) => default;
 	internal static unsafe CTreeItem* TreeItem_GetNext(CTreeItem* a0) => default;
 	internal static unsafe CTreeItem* TreeItem_GetPrev(CTreeItem* a0) => default;
 	internal static unsafe CTLTreeItem* TreeItem_GetTreeParent(CTreeItem* a0) => default;

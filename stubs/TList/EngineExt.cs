@@ -25,10 +25,12 @@ internal static partial class EXT
 	internal static unsafe void GMINTRL(CTListGrid* a0, int a1) { }
 	internal static unsafe void GMSEO(CTListGrid* a0, int a1) { }
 	internal static unsafe CCellDef* GR(CTListGrid* a0, int a1, int a2) => default;
+	internal static unsafe CCellDef* GRCD(CTListGrid* a0, int a1, int a2) => default;
 	internal static unsafe CValue* GRC(CTListGrid* a0, int a1, int a2) => default;
 	internal static unsafe CValue* GRV(CTListGrid* a0, int a1, int a2) => default;
 	internal static unsafe CTreeItem* ITEMROW(CTListGrid* a0, int a1) => default;
 	internal static unsafe int MSCOREXY(CTListGrid* a0, int a1) => default;
+	internal static unsafe ushort TLGACT(TTList* a0, CTListGrid* a1, int a2, int a3) => default;
 	internal static unsafe int TLGCX(TTList* a0, CTListGrid* a1) => default;
 	internal static unsafe int TLGCY(TTList* a0, CTListGrid* a1) => default;
 	internal static unsafe float TLGGETH(CGrid* a0) => default;
@@ -36,8 +38,10 @@ internal static partial class EXT
 	internal static unsafe CAttribute* TLGIC2A(CTListGrid* a0, int a1) => default;
 	internal static unsafe int TLGITOY(CTListGrid* a0, int a1) => default;
 	internal static unsafe int TLGOITEM(CTListGrid* a0) => default;
+	internal static unsafe int TLGROWS(CTListGrid* a0) => default;
 	internal static unsafe ushort TLGRIDSK(TTList* a0, CTreeItem* a1, CAttribute* a2, int a3) => default;
 	internal static unsafe void TLGSETH(CGrid* a0, float a1) { }
+	internal static unsafe void TLGSETTH(CGrid* a0, float a1) { }
 	internal static unsafe int TLGYTOI(CTListGrid* a0, int a1) => default;
 	internal static unsafe ushort TLISGRID(TTList* a0, CTreeItem* a1, int a2, int a3) => default;
 	internal static unsafe void TList_ThrowException(ushort a0) { }
@@ -64,9 +68,11 @@ internal static partial class TListNative
 	internal static unsafe void EditChanges_SetSelLength(CEditChanges* a0, int a1) { }
 	internal static unsafe void EditChanges_SetSelStart(CEditChanges* a0, int a1) { }
 	internal static unsafe int GetAttributeFromStringMG(string a0) => default;
+	internal static unsafe ushort getsel_cell(CTListGrid* a0, int a1, int* a2, int* a3) => default;
 	internal static unsafe int getsel_cell_cnt(CTListGrid* a0) => default;
 	internal static unsafe int getsel_col(CTListGrid* a0, int a1) => default;
 	internal static unsafe int getsel_col_cnt(CTListGrid* a0) => default;
+	internal static unsafe int getsel_rw(CTListGrid* a0, int a1) => default;
 	internal static unsafe CCellDef* Grid_GetDefaultCellDef(CTListGrid* a0) => default;
 	internal static unsafe CAttribute* LevelDef_GetSortingKey(CLevelDef* a0, int a1) => default;
 	internal static unsafe SortMethod LevelDef_GetSortingMethod(CLevelDef* a0, int a1) => default;
@@ -79,12 +85,11 @@ internal static partial class TListNative
 	internal static unsafe ushort set_sel_col_id(CTListGrid* a0, int a1) => default;
 	internal static unsafe void ShowTooltip_RecalculateSize(CTLShowTooltip* a0, bool a1) { }
 	internal static unsafe CTListGrid* TList_GetActiveGrid(TTList* a0) => default;
-	internal static unsafe void TList_GetGridCellDataProviders(TTList* a0, int a1, int a2, int a3, CDataProvidersChain* a4) { }
-	internal static unsafe void TList_GetGridItemDataProviders(TTList* a0, int a1, CTLTreeItem* a2, CDataProvidersChain* a3) { }
+	internal static unsafe void TList_GetGridCellDataProviders(TTList* a0, CTListGrid* a1, int a2, int a3, CDataProvidersChain* a4) { }
+	internal static unsafe void TList_GetGridItemDataProviders(TTList* a0, CTListGrid* a1, CTLTreeItem* a2, CDataProvidersChain* a3) { }
 	internal static unsafe void TList_GetItemDataProviders(TTList* a0, CTLTreeItem* a1, CDataProvidersChain* a2, int a3) { }
 	internal static unsafe int TList_GetItemIndex(TTList* a0, CTreeItem* a1) => default;
 	internal static unsafe void TList_ThrowException(ushort a0) { }
-	internal static unsafe int ToKeys(int a0, int a1) => default;
 	internal static unsafe object VariantToObject(CVariant* a0) => default;
 }
 internal static partial class TListStatus

@@ -190,10 +190,10 @@ internal unsafe partial struct TTList
 
 internal unsafe partial struct CTLView
 {
-	internal bool CheckMoveOperation(int a0, int a1, int a2) => default;
+	internal int CheckMoveOperation(int a0, int a1, int a2) => default;
 	internal void ClearDropHighlight(int a0) { }
 	internal CTreeItem* GetTreeItem(int a0) => default;
-	internal bool IsVirtualItem(int a0, int a1) => default;
+	internal int IsVirtualItem(int a0, int a1) => default;
 	internal void MoveFocusToCellAbove(int a0, bool a1) { }
 	internal void MoveFocusToCellBelow(int a0, bool a1) { }
 	internal void MoveFocusToNextCell(int a0, bool a1) { }
@@ -216,12 +216,12 @@ internal partial struct CTreeItem
 internal unsafe partial struct CTListGrid
 {
 	internal bool mDragColsAllow;
-	internal int mGridLines3DLightColor;
-	internal int mGridLines3DShadowColor;
+	internal uint mGridLines3DLightColor;
+	internal uint mGridLines3DShadowColor;
 	internal int mGridLines3DStyle;
 	internal int mGridLinesStyle;
 	internal int mIsVisible;
-	internal int mclrBackColor_Bkg;
+	internal uint mclrBackColor_Bkg;
 	internal CColDefs* mcols;
 	internal CCellDef* mdefColTitlesCell;
 	internal CCellDef* mdefGridCell;

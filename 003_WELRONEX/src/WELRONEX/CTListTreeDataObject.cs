@@ -34,6 +34,28 @@ public partial class TListTreeBuffer : ISerializable, IDisposable
 	{
 		return m_pBuffer;
 	}
+
+	// The native buffer travels as its bytes, with Info beside it.
+	protected unsafe TListTreeBuffer(SerializationInfo pInfo, StreamingContext Context)
+	{
+		m_pBuffer = Module1.TreeBuffer_FromBytes((byte[])pInfo.GetValue("Buffer", typeof(byte[])));
+		m_pInfo = pInfo.GetValue("Info", typeof(object));
+	}
+
+	public unsafe virtual void GetObjectData(SerializationInfo pInfo, StreamingContext Context)
+	{
+		pInfo.AddValue("Buffer", Module1.TreeBuffer_ToBytes(m_pBuffer));
+		pInfo.AddValue("Info", m_pInfo);
+	}
+
+	public unsafe void Dispose()
+	{
+		if (m_pBuffer != null)
+		{
+			Module1.TreeBuffer_Release(m_pBuffer);
+			m_pBuffer = null;
+		}
+	}
 }
 #endregion
 
@@ -48,6 +70,34 @@ internal partial class DataObjectWrapper
 	private IDataObject		      m_pDataObject;
 	private DataFormats.Format	m_pDataObjectFormat;
 	private DataFormats.Format	m_pHashCodeFormat;
+
+	// The buffer and the list's hash code go under formats named after their types, which are
+	// registered on first use.
+	public DataObjectWrapper(IDataObject pDataObject)
+	{
+		m_pDataObject = pDataObject;
+		m_pDataObjectFormat = DataFormats.GetFormat(typeof(TListTreeBuffer).FullName);
+		m_pHashCodeFormat = DataFormats.GetFormat(typeof(TListWin).FullName + ".HashCode");
+	}
+
+	/// <summary>
+	/// The hash code SetHashCode stored; 0 when there is none.
+	/// </summary>
+	public new int GetHashCode()
+	{
+		int iHashCode = 0;
+
+		if ( (m_pDataObject != null) && (m_pHashCodeFormat != null) )
+		{
+			object hashCode = m_pDataObject.GetData(m_pHashCodeFormat.Name);
+			if (hashCode is int)
+			{
+				iHashCode = (int)hashCode;
+			}
+		}
+
+		return iHashCode;
+	}
 	
 	/// <summary>
 	/// Returns null when there is no data object, no registered format, or the stored data is not a

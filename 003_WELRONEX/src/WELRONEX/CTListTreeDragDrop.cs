@@ -319,7 +319,7 @@ internal class AutoDDDataMediator
 			{
 				// Any mode other than single selection drags the whole selection, and the source
 				// index then holds the selected item count instead of an item index.
-				if (pTListMG.MultiSelect != TLMultiSelectOption.Single)
+				if (pTListMG.MultiSelect != MultiSelect.None)
 				{
 					sourceType = AutoDragSourceType.Auto_Selection;
 					sourceIndex = pTListMG.SelItemCount;
@@ -542,7 +542,7 @@ internal class AutoDragMediator
 				if ( ((ddDoneEffect & ddAllowedEffect) != 0) && (ddDoneEffect == DragDropEffects.Move) )
 				{
 					AutoDDDataMediator pDataMediator = new AutoDDDataMediator(m_pTListMG);
-					if ( (pDataMediator != null) && (m_pTListMG.AutoDragMode != TLAutoDragModeOption.None) )
+					if ( (pDataMediator != null) && (m_pTListMG.AutoDragMode != AutoDragMode.None) )
 						pDataMediator.ClearDataFromSource(pDragSourceInfo);
 				}
 

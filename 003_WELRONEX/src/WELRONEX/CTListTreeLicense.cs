@@ -67,6 +67,47 @@ public partial class TListWinLicense : License
 	private unsafe TDemoAndLicense* m_pLicenseObj;
 
 	internal unsafe TDemoAndLicense* GetLicenseObject() { return m_pLicenseObj; }
+
+	/// <summary>
+	/// A licence checked by the native licence object with no saved key (design time).
+	/// </summary>
+	public TListWinLicense() : this(null)
+	{
+	}
+
+	/// <summary>
+	/// A licence checked by the native licence object from the key saved in the license
+	/// context; null when none was saved.
+	/// </summary>
+	public unsafe TListWinLicense(string savedKey)
+	{
+		fixed (char* pszKey = savedKey)
+		{
+			m_pLicenseObj = Module1.LIC_CreateLicense(pszKey);
+		}
+	}
+
+	public unsafe override string LicenseKey
+	{
+		get
+		{
+			char* pszKey = null;
+			if (m_pLicenseObj != null)
+			{
+				pszKey = Module1.LIC_GetLicenseKey(m_pLicenseObj);
+			}
+			return (pszKey != null) ? new string(pszKey) : String.Empty;
+		}
+	}
+
+	public unsafe override void Dispose()
+	{
+		if (m_pLicenseObj != null)
+		{
+			Module1.LIC_ReleaseLicense(m_pLicenseObj);
+			m_pLicenseObj = null;
+		}
+	}
 }
 
 // The license context creates a license based on the context.
@@ -95,6 +136,21 @@ internal partial class TListWinLicenseContext : LicenseContext
 			}
 		}
 		return null;
+	}
+
+	/// <summary>
+	/// Removes the ", Version=..." field from an assembly-qualified type name, so that
+	/// "T, A, Version=2.0.0.17, Culture=neutral" becomes "T, A, Culture=neutral".
+	/// </summary>
+	protected static string StripVersionField(string assemblyType)
+	{
+		int iStart = assemblyType.IndexOf(", Version=", StringComparison.Ordinal);
+		if (iStart < 0)
+		{
+			return assemblyType;
+		}
+		int iEnd = assemblyType.IndexOf(',', iStart + 1);
+		return (iEnd < 0) ? assemblyType.Substring(0, iStart) : assemblyType.Remove(iStart, iEnd - iStart);
 	}
 
 	protected Stream CaseInsensitiveManifestResourceStreamLookup(Assembly satellite, string name) 

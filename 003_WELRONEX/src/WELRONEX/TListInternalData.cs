@@ -62,6 +62,17 @@ public partial class TListInternalData : ISerializable
 	{
 		return m_bLoaded;
 	}
+
+	// The native tables belong to this process, so only whether they were loaded is kept.
+	protected TListInternalData(SerializationInfo pInfo, StreamingContext Context)
+	{
+		m_bLoaded = pInfo.GetBoolean("Loaded");
+	}
+
+	public virtual void GetObjectData(SerializationInfo pInfo, StreamingContext Context)
+	{
+		pInfo.AddValue("Loaded", m_bLoaded);
+	}
 }
 
 

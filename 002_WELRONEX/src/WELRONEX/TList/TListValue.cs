@@ -1,6 +1,6 @@
 namespace WELRONEX.TList
 {
-	public class TListValue : CSinkHolderMG
+	public partial class TListValue : CSinkHolderMG
 	{
 		private unsafe CAttribute* m_pAttribute;
 

@@ -555,6 +555,10 @@ namespace WELRONEX.TList {
 	public class TListTooltipStyle {
 		private unsafe CTltpData* m_pTltpData;
 
+		internal unsafe TListTooltipStyle(CTltpData* pTltpData) {
+			m_pTltpData = pTltpData;
+		}
+
 /*
 ** Error handling
 */
@@ -575,6 +579,10 @@ namespace WELRONEX.TList {
 	/// ------------------------------------------------------------
 	public class TListTooltip {
 		private unsafe CTltpData* m_pTltpData;
+
+		internal unsafe TListTooltip(CTltpData* pTltpData) {
+			m_pTltpData = pTltpData;
+		}
 
 /*
 ** Error handling
@@ -638,6 +646,12 @@ namespace WELRONEX.TList {
 							m_pOwner.GetColIndex());
 					}
 				}
+			}
+			public virtual unsafe CValue* GetOrCreateValue(CAttribute* pAttribute) {
+				return (m_pOwner.GetParentSink() != null) ? m_pOwner.GetParentSink().GetOrCreateGCellValue(m_pOwner.GetRowIndex(), m_pOwner.GetColIndex()) : null;
+			}
+			public virtual unsafe CValue* GetValue(CAttribute* pAttribute) {
+				return (m_pOwner.GetParentSink() != null) ? m_pOwner.GetParentSink().GetGCellValue(m_pOwner.GetRowIndex(), m_pOwner.GetColIndex()) : null;
 			}
 		}
 
@@ -816,14 +830,14 @@ namespace WELRONEX.TList {
 			get{
 				// Each read builds a new wrapper over the same cell-def sink, so two reads are not
 				// the same object but address the same data.
-				return new TListCellDef(m_pCellDefSink, (uint/*!*/) 0, (CAttribute*) null);
+				return new TListCellDef(m_pCellDefSink, (uint/*!*/) 0, 0);
 			}
 
 			set{
 				// Only null is acted on. It clears the stored values through a temporary wrapper,
 				// and the grid cell itself stays alive.
 				if (value == null) { // Removes the CellDef content, the instance is not destroyed
-					TListCellDef dummyCellDef = new TListCellDef(m_pCellDefSink, (uint/*!*/) 0, (CAttribute*) null);
+					TListCellDef dummyCellDef = new TListCellDef(m_pCellDefSink, (uint/*!*/) 0, 0);
 					if (dummyCellDef != null)
 						dummyCellDef.RemoveValues();
 				}
@@ -863,7 +877,7 @@ namespace WELRONEX.TList {
 					if (pAttribute != null) {
 						// The value goes through the value sink, so deleting it routes back to
 						// DeleteValueAfterSet with this cell's row and column.
-						v = new TListValue(m_pValueSink as IValueSinkMG, pAttribute, 0);
+						v = new TListValue(m_pValueSink as IValueSinkMG, pAttribute, null);
 					}
 				}
 				return v;
@@ -912,7 +926,7 @@ namespace WELRONEX.TList {
 					int lItemIndex = (int) GetParentSink().GetGCellIndexInTree(m_lRowIndex);
 					temp = GetTListWin().GetTreeItem_TListCellDef(lItemIndex, 1);
 				} else {
-					temp = new TListCellDef(m_pCellDefSink, (uint/*!*/) 0, (CAttribute*) null);
+					temp = new TListCellDef(m_pCellDefSink, (uint/*!*/) 0, 0);
 				}
 
 				if (temp != null) {
@@ -929,7 +943,7 @@ namespace WELRONEX.TList {
 					int lItemIndex = (int) GetParentSink().GetGCellIndexInTree(m_lRowIndex);
 					temp = GetTListWin().GetTreeItem_TListCellDef(lItemIndex, 1);
 				} else {
-					temp = new TListCellDef(m_pCellDefSink, (uint/*!*/) 0, (CAttribute*) null);
+					temp = new TListCellDef(m_pCellDefSink, (uint/*!*/) 0, 0);
 				}
 
 				if (temp != null) {

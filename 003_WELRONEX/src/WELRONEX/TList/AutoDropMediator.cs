@@ -91,7 +91,7 @@ namespace WELRONEX.TList
 					AutoDragSourceInfo pSource = pTListMG.AutoDD_GetSourceInfo();
 					if (pSource != null)
 					{
-						pSource.ErrorCode = (int)AutoDDError.Exception;
+						pSource.ErrorCode = (int)AutoDDError.CannotTransferData;
 					
 					}
 				}
@@ -108,7 +108,7 @@ namespace WELRONEX.TList
 
 
 		/// <summary>
-		/// Returns false and sets ErrorCode to BadMove or Exception when the drop must not proceed;
+		/// Returns false and sets ErrorCode to CannotMoveData or CannotTransferData when the drop must not proceed;
 		/// any exception also yields false.
 		/// </summary>
 		protected bool CheckIfSourceAndTargetValid(DragDropEffects ddEffect)
@@ -136,7 +136,7 @@ namespace WELRONEX.TList
 							if (pTListMG.GetHashCode() == m_pDropTargetInfo.TListHashCode && 
 								!m_pTListMG.AutoDD_IsMoveOperationValid(pSourceInfo.SourceIndex, iTargetIndex))
 							{
-								pSourceInfo.ErrorCode = (int)AutoDDError.BadMove;
+								pSourceInfo.ErrorCode = (int)AutoDDError.CannotMoveData;
 								bValid = false;
 							}
 						}
@@ -144,7 +144,7 @@ namespace WELRONEX.TList
 						//lets make sure that the target isn't virtual
 						if (m_pTListMG.AutoDD_IsItemVirtual(iTargetIndex))
 						{
-							pSourceInfo.ErrorCode = (int)AutoDDError.Exception;
+							pSourceInfo.ErrorCode = (int)AutoDDError.CannotTransferData;
 							bValid = false;
 						}
 					}
@@ -155,7 +155,7 @@ namespace WELRONEX.TList
 				AutoDragSourceInfo pSourceInfo = m_pTListMG.AutoDD_GetSourceInfo();
 					if (pSourceInfo != null)
 					{
-						pSourceInfo.ErrorCode = (int)AutoDDError.Exception;
+						pSourceInfo.ErrorCode = (int)AutoDDError.CannotTransferData;
 					}
 				
 				return false;
@@ -208,7 +208,7 @@ namespace WELRONEX.TList
 				TListWin pTListMG = m_pTListMG;
 				if (pTListMG.AutoDD_GetSourceInfo() != null)
 				{
-					pTListMG.AutoDD_GetSourceInfo().ErrorCode = (int)AutoDDError.Exception;
+					pTListMG.AutoDD_GetSourceInfo().ErrorCode = (int)AutoDDError.CannotTransferData;
 				}
 			}
 

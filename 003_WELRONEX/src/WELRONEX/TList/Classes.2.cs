@@ -123,3 +123,66 @@ namespace WELRONEX.TList
 		}
 	}
 }
+
+namespace WELRONEX.TList
+{
+	// The editing settings are values of the cell definition the edit info belongs to.
+	public partial class TListEditInfo
+	{
+		public unsafe EditInfoStyle Style
+		{
+			get
+			{
+				this.IsValidOleCellDef();
+				return (EditInfoStyle)this.m_pCellDefMG.GetIntByAttribute((CAttribute*)Module1.AttrEditStyle, (int)EditInfoStyle.Textbox);
+			}
+			set
+			{
+				this.IsValidOleCellDef();
+				this.m_pCellDefMG.SetIntByAttribute((CAttribute*)Module1.AttrEditStyle, (int)value);
+			}
+		}
+
+		public unsafe EditableMode Editable
+		{
+			get
+			{
+				this.IsValidOleCellDef();
+				return (EditableMode)this.m_pCellDefMG.GetIntByAttribute((CAttribute*)Module1.AttrEditable, (int)EditableMode.Default);
+			}
+			set
+			{
+				this.IsValidOleCellDef();
+				this.m_pCellDefMG.SetIntByAttribute((CAttribute*)Module1.AttrEditable, (int)value);
+			}
+		}
+
+		public unsafe EditableOptions EditableStartOptions
+		{
+			get
+			{
+				this.IsValidOleCellDef();
+				return (EditableOptions)this.m_pCellDefMG.GetIntByAttribute((CAttribute*)Module1.AttrEditableStartOptions, 0);
+			}
+			set
+			{
+				this.IsValidOleCellDef();
+				this.m_pCellDefMG.SetIntByAttribute((CAttribute*)Module1.AttrEditableStartOptions, (int)value);
+			}
+		}
+
+		public unsafe EditableNavigation KeyboardNavigationWhileEditing
+		{
+			get
+			{
+				this.IsValidOleCellDef();
+				return (EditableNavigation)this.m_pCellDefMG.GetIntByAttribute((CAttribute*)Module1.AttrKeyboardNavigation, (int)EditableNavigation.Disabled);
+			}
+			set
+			{
+				this.IsValidOleCellDef();
+				this.m_pCellDefMG.SetIntByAttribute((CAttribute*)Module1.AttrKeyboardNavigation, (int)value);
+			}
+		}
+	}
+}

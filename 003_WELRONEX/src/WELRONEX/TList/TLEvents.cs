@@ -235,6 +235,15 @@ namespace WELRONEX.TList
         private TListGridCell m_pGridCellMG;
 
         /*
+         * Construction
+         */
+        internal unsafe TListShowTooltipArgs(CTLShowTooltip* pShowTooltip, TListGridCell pGridCellMG)
+        {
+            m_pShowTooltip = pShowTooltip;
+            m_pGridCellMG = pGridCellMG;
+        }
+
+        /*
          * Destructor
          */
         ~TListShowTooltipArgs()
@@ -301,6 +310,18 @@ namespace WELRONEX.TList
         public void Release()
         {
             GC.SuppressFinalize(this);
+        }
+
+        /*
+         * Private operations
+         */
+        // Throws error 20126 when no native tooltip record is attached.
+        private unsafe void Validate()
+        {
+            if (m_pShowTooltip == null)
+            {
+                TListNative.TList_ThrowException(20126);
+            }
         }
     }
 

@@ -349,7 +349,7 @@ namespace WELRONEX.TList
         private int m_lItemIndex;
 
         internal ItemEditingKeyArgs(int lItemIndex, int iKeyCode, int iShift)
-            : base(TListNative.ToKeys(iKeyCode, iShift))
+            : base(Module1.ToKeys(iKeyCode, iShift))
         {
             m_lItemIndex = lItemIndex;
         }
@@ -549,7 +549,7 @@ namespace WELRONEX.TList
         private TListGridCell m_pGridCellMG;
 
         internal GCEditingKeyArgs(TListGridCell pGridCellMG, int iKeyCode, int iShift)
-            : base(TListNative.ToKeys(iKeyCode, iShift))
+            : base(Module1.ToKeys(iKeyCode, iShift))
         {
             m_pGridCellMG = pGridCellMG;
         }

@@ -57,6 +57,34 @@ namespace WELRONEX.TList
 				return retcc;
 			}
 
+			public virtual unsafe CCellDef* GetOrCreateGCellCellDef(int lRowIndex, int lColIndex)
+			{
+				CCellDef* retcc = null;
+				CTListGrid* pGrid = m_pOwner.CreateGrid();
+				if (null != pGrid)
+				{
+					if (lRowIndex > 0)
+					{
+						retcc = EXT.GRCD(pGrid, lRowIndex, lColIndex);
+					}
+					else
+					{
+						CColDef* pColDef = (CColDef*) EXT.COL(pGrid->mcols, lColIndex);
+						if (null != pColDef)
+						{
+							retcc = Module1.ColDef_GetOrCreateCellDef(pColDef);
+						}
+					}
+				}
+				return retcc;
+			}
+
+			public virtual unsafe CAttribute* GetGCellAttribute(int lColIndex)
+			{
+				CTListGrid* pGrid = m_pOwner.GetGrid();
+				return null != pGrid ? EXT.TLGIC2A(pGrid, lColIndex) : null;
+			}
+
 			/// <summary>
 			/// Unlike the getter, this builds the native grid when it is missing, so a call can
 			/// allocate grid data.
@@ -189,6 +217,12 @@ namespace WELRONEX.TList
 				return pGrid != null ? pGrid->mdefGridCell : null;
 			}
 
+			public virtual unsafe CCellDef* GetOrCreateCellDef()
+			{
+				CTListGrid* pGrid = m_pOwner.CreateGrid();
+				return pGrid != null ? pGrid->mdefGridCell : null;
+			}
+
 			public virtual CSinkHolderMG GetSinkHolderMG()
 			{
 				return m_pOwner;
@@ -227,6 +261,12 @@ namespace WELRONEX.TList
 				return pGrid != null ? pGrid->mdefColTitlesCell : null;
 			}
 
+			public virtual unsafe CCellDef* GetOrCreateCellDef()
+			{
+				CTListGrid* pGrid = m_pOwner.CreateGrid();
+				return pGrid != null ? pGrid->mdefColTitlesCell : null;
+			}
+
 			public virtual CSinkHolderMG GetSinkHolderMG()
 			{
 				return m_pOwner;
@@ -257,6 +297,18 @@ namespace WELRONEX.TList
 			public virtual void SetRedraw(int bRedraw)
 			{
 				m_pOwner.SetRedraw(bRedraw);
+			}
+
+			public virtual unsafe CCellDef* GetCellDef()
+			{
+				CTListGrid* pGrid = m_pOwner.GetGrid();
+				return pGrid != null ? TListNative.Grid_GetDefaultCellDef(pGrid) : null;
+			}
+
+			public virtual unsafe CCellDef* GetOrCreateCellDef()
+			{
+				CTListGrid* pGrid = m_pOwner.CreateGrid();
+				return pGrid != null ? TListNative.Grid_GetDefaultCellDef(pGrid) : null;
 			}
 
 			public virtual CSinkHolderMG GetSinkHolderMG()
@@ -429,7 +481,7 @@ namespace WELRONEX.TList
 		{
 			// A new wrapper is made on every read; state lives in the native grid, reached through
 			// the sink.
-			get { return new TListColDefs(m_pColDefsSinkMG, 0); }
+			get { return new TListColDefs(m_pColDefsSinkMG, null); }
 		}
 
 		[Category("TList Grid"), Browsable(false)]
@@ -638,6 +690,10 @@ namespace WELRONEX.TList
 			{
 				CTListGrid* pGrid = GetGrid();
 				return (0 != (int) pGrid) ? EXT.TLGGETH((CGrid*)pGrid) : 0;
+			}
+			set
+			{
+				EXT.TLGSETTH((CGrid*)GetGridEx(), value);
 			}
 		}
 
@@ -1105,7 +1161,7 @@ namespace WELRONEX.TList
 		public unsafe bool DragColumnsEnabled
 		{
 			[return: MarshalAs(UnmanagedType.U1)]
-			get { return GetGridEx()->mDragColsAllow == 1; }
+			get { return GetGridEx()->mDragColsAllow; }
 			[param:MarshalAs(UnmanagedType.U1)]
 			set { GetGridEx()->mDragColsAllow = value; }
 		}
@@ -1542,7 +1598,7 @@ namespace WELRONEX.TList
 		private void SuppressAndFinalize()
 		{
 			GC.SuppressFinalize(this);
-			Finalize();
+			ReleaseNative();
 		}
 
 	}

@@ -576,6 +576,33 @@ namespace WELRONEX.TList
 				return pCellDef;
 			}
 
+			// Like GetCellDef, but the item's value and cell definition are made when missing.
+			public virtual unsafe CCellDef * GetOrCreateCellDef()
+			{
+				CCellDef* pCellDef = null;
+				if( null != m_pOwner.GetTreeItem())
+				{
+					int vkCellDef;
+					switch(m_pOwner.m_enumCellDefType)
+					{
+						case (int)CellDefType.cdvtHeld :
+							vkCellDef = Module1.vkCellDefHeld;
+							break;
+						case (int)NodeCellDefType.nodecelldeftypeCheckbox :
+							vkCellDef = Module1.vkCellDefCheckbox;
+							break;
+						case (int)NodeCellDefType.nodecelldeftypeImage :
+							vkCellDef = Module1.vkCellDefImage;
+							break;
+						default :
+							vkCellDef = Module1.vkCellDefItem;
+							break;
+					}
+					pCellDef = Module1.GetOrCreateCellDefForItem(m_pOwner.GetValidTList(), (CTreeItem*)m_pOwner.GetTreeItem(), vkCellDef);
+				}
+				return pCellDef;
+			}
+
 			public virtual CSinkHolderMG GetSinkHolderMG()
 			{
 				return m_pOwner;

@@ -16,6 +16,12 @@ namespace WELRONEX.TList
 		#endregion 
 		
 		#region internal methods
+		internal unsafe TListNodeBase(ITListNodeSinkMG pSink, CTLTreeItem* pTLTreeItem)
+		{
+			ConnectSink(pSink);
+			m_pTLTreeItem = pTLTreeItem;
+		}
+
 		internal ITListNodeSinkMG GetParentSink()
 		{
 			return (GetSinkMG() as ITListNodeSinkMG);
@@ -69,6 +75,20 @@ namespace WELRONEX.TList
 			}
 			return pTListWin;
 
+		}
+
+		/// <summary>
+		/// The native list of the owning control; TLERR_INVALID_OBJECT_TYPE when the control has
+		/// no native part, so callers get a non-null list.
+		/// </summary>
+		private protected unsafe TTList* GetValidTList()
+		{
+			CTListCtrl* pControl = GetValidTListWin().GetControl();
+			if (null == pControl)
+			{
+				ThrowError((ushort)TListStatus.TLERR_INVALID_OBJECT_TYPE);
+			}
+			return &pControl->m_treeList;
 		}
 
 		/// <summary>

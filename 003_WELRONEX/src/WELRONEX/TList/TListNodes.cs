@@ -7,6 +7,68 @@ namespace WELRONEX.TList
 	[DefaultProperty("Item")]
 	public class TListNodes : CCollectionMG
 	{
+		private unsafe CTLTreeItem* m_pTLTreeItem;
+
+		/// <summary>
+		/// The children of pTLTreeItem; the list is read live from the native tree each time.
+		/// </summary>
+		internal unsafe TListNodes(ITListNodeSinkMG pSink, CTLTreeItem* pTLTreeItem)
+		{
+			ConnectSink(pSink);
+			m_pTLTreeItem = pTLTreeItem;
+		}
+
+		private unsafe CTLTree* GetTLTree()
+		{
+			return m_pTLTreeItem != null ? (CTLTree*)Module1.TList_pTLTreeWh((CTreeItem*)m_pTLTreeItem) : null;
+		}
+
+		public override unsafe int Count
+		{
+			get
+			{
+				CTLTree* pTLTree = GetTLTree();
+				return pTLTree != null ? Module1.GetItemCount(pTLTree) : 0;
+			}
+		}
+
+		[SpecialName]
+		public unsafe TListNode get_Item(int iIndex)
+		{
+			IsValidTreeItem();
+			CTLTree* pTLTree = GetTLTree();
+			if (pTLTree == null)
+			{
+				ThrowError(20245);
+			}
+			return CreateTListNode((CTLTreeItem*)GetValidTreeItem(pTLTree, iIndex)) as TListNode;
+		}
+
+		/// <summary>
+		/// Raises 20245 for a position outside the children.
+		/// </summary>
+		private unsafe CTreeItem* GetValidTreeItem(CTLTree* pTLTree, int iIndex)
+		{
+			if (iIndex < 0 || iIndex >= Module1.GetItemCount(pTLTree))
+			{
+				ThrowError(20245);
+			}
+			return Module1.GetItemByIndex(pTLTree, iIndex);
+		}
+
+		/// <summary>
+		/// The native list of the owning control; 20126 when there is none.
+		/// </summary>
+		private unsafe TTList* GetValidTList()
+		{
+			CTListCtrl* pControl = GetValidTListWin().GetControl();
+			if (pControl == null)
+			{
+				ThrowError(20126);
+			}
+			return &pControl->m_treeList;
+		}
+
 		private unsafe ITListNodeSinkMG GetParentSink()
 		{
 			return GetSinkMG() as ITListNodeSinkMG;

@@ -106,6 +106,12 @@ namespace WELRONEX.TList
                 }
                 return pCellDef;
             }
+
+            public virtual unsafe CCellDef* GetOrCreateCellDef()
+            {
+                CLevelDef* pLevelDef = m_pOwner.CreateLevelDef();
+                return pLevelDef != null ? Module1.gmh(pLevelDef) : null;
+            }
         } // End of XDefaultCellDefSinkMG
 
         // End of Private Interface.
@@ -160,7 +166,7 @@ namespace WELRONEX.TList
 
         #region Public Properties
 
-        public TListCellDef CellDef
+        public unsafe TListCellDef CellDef
         {
             get
             {
@@ -259,6 +265,19 @@ namespace WELRONEX.TList
         }
 
         /// <summary>
+        /// The values the item holds under the standard values attribute; null when it has none.
+        /// </summary>
+        public virtual unsafe CValues* GetValues(CTreeItem* pTreeItem)
+        {
+            return Module1.GetTreeItemValues(pTreeItem);
+        }
+
+        public virtual unsafe CValues* GetOrCreateValues(CTreeItem* pTreeItem)
+        {
+            return TListWin.ListWin_GetOrCreateValues((TTList*)((byte*)m_pOwner.GetControl() + 8), pTreeItem);
+        }
+
+        /// <summary>
         /// Returns -1 for a null tree item without calling native code.
         /// </summary>
         public virtual unsafe int GetItemIndex(CTreeItem* pTreeItem)
@@ -304,6 +323,11 @@ namespace WELRONEX.TList
         public virtual unsafe CLevelDefs* GetLevelDefs()
         {
             return *(CLevelDefs**)((byte*)m_pOwner.GetControl() + 1980);
+        }
+
+        public virtual unsafe CLevelDefs* GetOrCreateLevelDefs()
+        {
+            return TListWin.ListWin_GetOrCreateLevelDefs((TTList*)((byte*)m_pOwner.GetControl() + 8));
         }
 
         /// <summary>
@@ -361,6 +385,14 @@ namespace WELRONEX.TList
                 pGrid = *(CTListGrid**)((byte*)m_pOwner.GetControl() + 1952);
             }
             return pGrid;
+        }
+
+        /// <summary>
+        /// Like GetGrid, but the native list makes the grid when the item or control has none.
+        /// </summary>
+        public virtual unsafe CTListGrid* GetOrCreateGrid(CTreeItem* pGridItem)
+        {
+            return TListWin.ListWin_GetOrCreateGrid((TTList*)((byte*)m_pOwner.GetControl() + 8), pGridItem);
         }
 
         public virtual TListWin GetTListWin()

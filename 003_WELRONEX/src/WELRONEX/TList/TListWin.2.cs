@@ -98,15 +98,13 @@ namespace WELRONEX.TList
 			}
 		} // SelItemCount
 		/// <summary>
-		/// With IndexerName, languages that do not use C# indexers see this as SelItemIndex. Pair
-		/// it with SelItemCount to walk the selection, and it returns -1 without a native control.
+		/// Pair it with SelItemCount to walk the selection; it returns -1 without a native control.
 		/// </summary>
 		[Description("Array of currently selected item's indexes. SelItemCount = number of currently selected items")]
 		#pragma warning restore 1591
-		[IndexerName("SelItemIndex")]
-		public int this[int index]
+		[SpecialName]
+		public int get_SelItemIndex(int index)
 		{
-		   get
 		   {
 				unsafe
 		      {
@@ -733,7 +731,7 @@ namespace WELRONEX.TList
 						bool v;
 						// After the native mode is stored, AllowDrop is switched on for any mode
 						// other than None. The AllowDrop setter keeps a non-zero mode as it is, so
-						// the mode set above is not replaced by OfferToDragDrop.
+						// the mode set above is not replaced by Manual.
 						v = value != AutoDropMode.None ? true : false;
 						AllowDrop = v;
 					}
@@ -803,7 +801,7 @@ namespace WELRONEX.TList
 						{
 							if(((CTListWin*)GetControl())->cTList.mAutoDropMode == 0)
 							{
-								((CTListWin*)GetControl())->cTList.put_AutoDropMode((tlautodropmode)WELRONEX.TList.AutoDropMode.OfferToDragDrop, 0);
+								((CTListWin*)GetControl())->cTList.put_AutoDropMode((tlautodropmode)WELRONEX.TList.AutoDropMode.Manual, 0);
 							}
 						}
 						else

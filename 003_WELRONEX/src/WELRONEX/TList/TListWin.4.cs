@@ -156,7 +156,7 @@ namespace WELRONEX.TList
 
                     if (pIGridMG != null)
                         pGridMG = new TListGrid(GetActiveGridSinkMG(), 
-                            0, pIGridMG);
+                            null, pIGridMG);
                 }
                 return pGridMG;
             }
@@ -335,7 +335,7 @@ namespace WELRONEX.TList
             {
                 // A fresh wrapper over the level definition sink is returned on each read; changes
                 // go through the sink, not the wrapper instance.
-                return new TListLevelDefs(GetLevelDefsSinkMG(), 0);
+                return new TListLevelDefs(GetLevelDefsSinkMG(), null);
             }
         }
         /// <summary>
@@ -382,7 +382,7 @@ namespace WELRONEX.TList
             {
                 // The grid wrapper is created with a null native pointer and relies on the sink to
                 // reach the control's grid.
-                return new TListGrid(GetGridSinkMG(), 0, 0);
+                return new TListGrid(GetGridSinkMG(), null, null);
             }
             set
             {
@@ -420,6 +420,12 @@ namespace WELRONEX.TList
                     bHasGridMG = false;
 
                 return bHasGridMG;
+            }
+            set
+            {
+                if (GetControl() != null)
+                    ThrowIfError(__CTListSubject_set_HasGrid(GetControl(), 
+                        ((value == true) ? 1 : 0)));
             }
         }
     
@@ -1323,7 +1329,7 @@ namespace WELRONEX.TList
         {
             if (GetControl() != null)
             {
-                TError eErrorStatusMG;
+                ushort eErrorStatusMG;
 
                 CTreeItem * pItemMG = __CTList_get_Items(GetTList(), 
                     index);
@@ -1654,7 +1660,7 @@ namespace WELRONEX.TList
         {
             if (GetControl() != null)
             {
-                TError eErrorStatusMG;
+                ushort eErrorStatusMG;
 
                 CTreeItem * pItemMG = __CTList_get_Items(GetTList(), 
                     lIndex);

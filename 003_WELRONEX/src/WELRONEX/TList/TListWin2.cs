@@ -195,6 +195,14 @@ namespace WELRONEX.TList
 			{
 				this.m_pOwner.raise_ItemDblClick(this.m_pOwner, new ItemClickArgs(lItemIndex, Module1.fdj(iButtonFlags)));
 			}
+			public unsafe virtual void Fire_GridCellClick(CTListGrid* pGrid, int lRow, int lCol, short nShift)
+			{
+				if (pGrid != null)
+				{
+					GridCellClickArgs e = new GridCellClickArgs(new TListGrid(this.m_pOwner.GetGridSinkMG(), Module1.gtq(pGrid), pGrid), lRow, lCol, Module1.fdj(nShift));
+					this.m_pOwner.raise_GridCellClick(this.m_pOwner, e);
+				}
+			}
 			public unsafe virtual void Fire_GridCellDblClick(CTListGrid* pGrid, int lRow, int lCol, short nShift)
 			{
 				if (pGrid != null)
@@ -358,6 +366,24 @@ namespace WELRONEX.TList
 				}
 				return 1;
 			}
+			/// <summary>
+			/// The change record stays with the native side; handlers change it through
+			/// EditingChangeInfo while the event runs.
+			/// </summary>
+			public unsafe virtual void Fire_ItemEditingChange(int lItemIndex, CTreeItem* pTreeItem, bb* siEditChanges)
+			{
+				if (this.m_pOwner.GetControl() != null)
+				{
+					TListEditInfo editInfo = null;
+					TListCellDef cellDef_TreeItem = this.m_pOwner.GetTreeItem_TListCellDef(pTreeItem, 5);
+					if (null != cellDef_TreeItem)
+					{
+						editInfo = cellDef_TreeItem.EditInfo;
+					}
+					ItemEditingChangeArgs itemEditingChangeArgs = new ItemEditingChangeArgs(lItemIndex, editInfo, new TListEditingChangeInfo(GetEditChanges(siEditChanges)));
+					this.m_pOwner.raise_ItemEditingChange(this.m_pOwner, itemEditingChangeArgs);
+				}
+			}
 			public virtual void Fire_ItemQueryData(int ItemIndex, int SiblingIndex)
 			{
 				ItemQueryDataArgs itemQueryDataArgs = new ItemQueryDataArgs(ItemIndex, SiblingIndex);
@@ -402,6 +428,40 @@ namespace WELRONEX.TList
 					GCEditingCompleteArgs gCEditingCompleteArgs = new GCEditingCompleteArgs(grid, nRow, nCol, editedData, convertedData, (WhoCancelEditing)sCancelledBy);
 					this.m_pOwner.raise_GCEditingComplete(this.m_pOwner, gCEditingCompleteArgs);
 					Module1.ksd(rvConvertedData, gCEditingCompleteArgs.ConvertedData);
+				}
+				return 1;
+			}
+			/// <summary>
+			/// A key that no handler took moves editing to the next cell, using the navigation mode
+			/// of the cell's own definition, as Fire_EditingKeyDown does for items.
+			/// </summary>
+			public unsafe virtual int Fire_GCEditingKeyDown(CSafeOleGridCell* soGridCell, int* rnKeyCode, int nShift)
+			{
+				bool flag  = true;
+				if (this.m_pOwner.GetControl() != null && !Module1.ick(soGridCell))
+				{
+					CTListGrid* pGridCtrl = GetCellGrid(soGridCell);
+					TListGrid listGrid = new TListGrid(this.m_pOwner.GetGridSinkMG(), Module1.gtq(pGridCtrl), pGridCtrl);
+					if (listGrid != null)
+					{
+						int nCol = GetCellCol(soGridCell);
+						int nRow = GetCellRow(soGridCell);
+						TListGridCell gridCell = listGrid.GetCellData(nRow, nCol);
+						GCEditingKeyArgs gCEditingKeyArgs = new GCEditingKeyArgs(gridCell, *rnKeyCode, nShift);
+						this.m_pOwner.raise_GCEditingKeyDown(this.m_pOwner, gCEditingKeyArgs);
+						if (gCEditingKeyArgs.Handled == flag )
+						{
+							*rnKeyCode = 0;
+						}
+						if (0 != *rnKeyCode && null != gridCell)
+						{
+							TListCellDef cellDef = gridCell.CellDef;
+							if (null != cellDef && null != cellDef.EditInfo)
+							{
+								this.m_pOwner.StartEditNextCell((int)cellDef.EditInfo.KeyboardNavigationWhileEditing, *rnKeyCode, nShift);
+							}
+						}
+					}
 				}
 				return 1;
 			}
@@ -494,6 +554,69 @@ namespace WELRONEX.TList
 				{
 					ItemDeactivateArgs args = new ItemDeactivateArgs(lIndex);
 					this.m_pOwner.raise_ItemDeactivate(this.m_pOwner, args);
+				}
+			}
+			public unsafe virtual void Fire_GridCellEditingChange(int lItemIndex, CSafeOleGridCell* objGridCell, bb* siEditChanges)
+			{
+				if (this.m_pOwner.GetControl() != null && !Module1.ick(objGridCell))
+				{
+					TListGridCell gridCell = this.m_pOwner.GetGridCellObject(GetCellGrid(objGridCell), GetCellRow(objGridCell), GetCellCol(objGridCell));
+					GCEditingChangeArgs gCEditingChangeArgs = new GCEditingChangeArgs(lItemIndex, gridCell, new TListEditingChangeInfo(GetEditChanges(siEditChanges)));
+					this.m_pOwner.raise_GCEditingChange(this.m_pOwner, gCEditingChangeArgs);
+				}
+			}
+			/// <summary>
+			/// The activation events resolve the cell ID as the Before...Deactivate events do; a
+			/// cell ID that names no cell raises nothing.
+			/// </summary>
+			public unsafe virtual void Fire_GridCellActivate(CCellID* objCellID)
+			{
+				if (this.m_pOwner.GetControl() != null && HasCell(objCellID))
+				{
+					GCActivateArgs args = new GCActivateArgs(m_pOwner.BeforeDeactivate_GetGridCell(objCellID));
+					this.m_pOwner.raise_GCActivate(this.m_pOwner, args);
+				}
+			}
+			public unsafe virtual void Fire_GridCellDeactivate(CCellID* objCellID)
+			{
+				if (this.m_pOwner.GetControl() != null && HasCell(objCellID))
+				{
+					GCDeactivateArgs args = new GCDeactivateArgs(m_pOwner.BeforeDeactivate_GetGridCell(objCellID));
+					this.m_pOwner.raise_GCDeactivate(this.m_pOwner, args);
+				}
+			}
+			public unsafe virtual void Fire_GridRowActivate(CCellID* objCellID)
+			{
+				if (this.m_pOwner.GetControl() != null && HasCell(objCellID))
+				{
+					GRActivateArgs args = new GRActivateArgs(m_pOwner.BeforeDeactivate_GetGridRow(objCellID));
+					this.m_pOwner.raise_GRActivate(this.m_pOwner, args);
+				}
+			}
+			/// <summary>
+			/// The row that lost activation comes as its grid and its row item.
+			/// </summary>
+			public unsafe virtual void Fire_GridRowDeactivate(bc* siGrid, bd* siItem)
+			{
+				CTListGrid* pGrid = Module1.egi(siGrid);
+				if (this.m_pOwner.GetControl() != null && pGrid != null)
+				{
+					TListGrid listGrid = new TListGrid(this.m_pOwner.GetGridSinkMG(), Module1.gtq(pGrid), pGrid);
+					GRDeactivateArgs args = new GRDeactivateArgs(new TListRowDef((CTLTreeItem*)*(int*)siItem, listGrid));
+					this.m_pOwner.raise_GRDeactivate(this.m_pOwner, args);
+				}
+			}
+			/// <summary>
+			/// Handlers change the tooltip through the args while the event runs; the native record
+			/// is theirs only for that time.
+			/// </summary>
+			public unsafe virtual void Fire_ShowTooltip(be* siShowTooltip)
+			{
+				if (this.m_pOwner.GetControl() != null)
+				{
+					TListShowTooltipArgs args = new TListShowTooltipArgs(Module1.gup(siShowTooltip), null);
+					this.m_pOwner.raise_ShowTooltip(this.m_pOwner, args);
+					args.Release();
 				}
 			}
 			public unsafe virtual void Fire_TitlesResize(CTListGrid* pGrid, CTLTreeItem* pGridItem, int eRowOrColFlag, int lRowOrColIndex, int lSize)
@@ -635,6 +758,14 @@ namespace WELRONEX.TList
 			private static unsafe bool HasCell(CCellID* cellId)
 			{
 				return 0 != *(int*)((byte*)cellId + 12);
+			}
+			/// <summary>
+			/// The change-record pointer holds the native record in its first field, as a 32-bit
+			/// value like the other smart pointers.
+			/// </summary>
+			private static unsafe CEditChanges* GetEditChanges(bb* siEditChanges)
+			{
+				return (CEditChanges*)*(int*)siEditChanges;
 			}
 		}
 

@@ -789,7 +789,7 @@ namespace WELRONEX.TList
         /// Gets the item TListGrid.
         /// </summary>
         /// <param name="pTreeItem">The p tree item.</param>
-        internal unsafe TListGrid GetItem_TListGrid(CTreeItem* pTreeItem) => new TListGrid(GetGridSinkMG(), pTreeItem, 0);
+        internal unsafe TListGrid GetItem_TListGrid(CTreeItem* pTreeItem) => new TListGrid(GetGridSinkMG(), pTreeItem, null);
 
         internal unsafe TListCellDef GetTreeItem_TListCellDef(CTreeItem* pTreeItem, int cdtType)
         {

@@ -1060,7 +1060,7 @@ namespace WELRONEX.TList
                             if ((IntPtr) pItemValue != IntPtr.Zero)
                             {
                                 CVariant* pValue = (CVariant*) ((byte*) this.m_pOwner.GetTreeItem() + 24);
-                                pResult = Module1.kqb(pItemValue, pValue, pAttribute, 0, 0);
+                                pResult = Module1.kqb(pItemValue, pValue, pAttribute, null, false);
                             }
                             constructed = true;
                             return pResult;
@@ -1182,7 +1182,7 @@ namespace WELRONEX.TList
         [SpecialName]
         public unsafe TListLevelDef get_Item(int iIndex)
         {
-            return new TListLevelDef((ILevelDefSinkMG) this.m_pLevelDefSinkMG, 0, iIndex);
+            return new TListLevelDef((ILevelDefSinkMG) this.m_pLevelDefSinkMG, null, iIndex);
         }
 
         [IndexerName("ItemIndexer")]
