@@ -708,7 +708,6 @@ internal partial class Module1
 	internal static unsafe void SetListGrid(ListGridPtrBase* a0, void* a1) { }
 	internal static unsafe void SetRectFromMetrics(CBorderCellMetric* a0, CMeasureData* a1) { }
 	internal static unsafe void ThrowHResult(int a0) { }
-	internal static unsafe void TList_ThrowException(ushort a0) { }
 	internal static unsafe void TM2Clear(CTree** a0) { }
 	internal static unsafe void Verify(CCellID* a0) { }
 	internal static unsafe void VerifyRealCol(CCellID* a0, CTListGrid* a1) { }

@@ -44,7 +44,7 @@ internal static partial class EXT
 	internal static unsafe void TLGSETTH(CGrid* a0, float a1) { }
 	internal static unsafe int TLGYTOI(CTListGrid* a0, int a1) => default;
 	internal static unsafe ushort TLISGRID(TTList* a0, CTreeItem* a1, int a2, int a3) => default;
-	internal static unsafe void TList_ThrowException(ushort a0) { }
+	internal static void TList_ThrowException(ushort a0) => Module1.TList_ThrowException(a0);
 	internal static unsafe float TLNGETH(TTList* a0, CTreeItem* a1) => default;
 	internal static unsafe void TLNSETH(TTList* a0, CTreeItem* a1, float a2) { }
 	internal static unsafe int TLSGRIDSO(CTreeItem* a0, int a1) => default;
@@ -89,7 +89,7 @@ internal static partial class TListNative
 	internal static unsafe void TList_GetGridItemDataProviders(TTList* a0, CTListGrid* a1, CTLTreeItem* a2, CDataProvidersChain* a3) { }
 	internal static unsafe void TList_GetItemDataProviders(TTList* a0, CTLTreeItem* a1, CDataProvidersChain* a2, int a3) { }
 	internal static unsafe int TList_GetItemIndex(TTList* a0, CTreeItem* a1) => default;
-	internal static unsafe void TList_ThrowException(ushort a0) { }
+	internal static void TList_ThrowException(ushort a0) => Module1.TList_ThrowException(a0);
 	internal static unsafe object VariantToObject(CVariant* a0) => default;
 }
 internal static partial class TListStatus

@@ -14,4 +14,12 @@ using System.Windows.Forms;
         internal static Keys fdi(int iKeyCode, int iShift) => ToKeys(iKeyCode, iShift);
 
         internal static MouseButtons fdj(short iButtonFlags) => ToMouseButtons(iButtonFlags);
+
+        /// <summary>
+        /// Raises the control's exception for a native error status.
+        /// </summary>
+        internal static void TList_ThrowException(ushort errCode)
+        {
+            throw new CTListException(errCode, string.Format("TList error {0}.", errCode));
+        }
     }
