@@ -653,7 +653,6 @@ internal partial class Module1
 	internal static unsafe CValue* krr(CValues* a0, CAttribute* a1) => default;
 	internal static unsafe void krw(ma* a0) { }
 	internal static unsafe void krx(ma* a0, CEdObjBase* a1) { }
-	internal static unsafe void ksd(CVariant* a0, object a1) { }
 	internal static unsafe void ksf(CVariant* a0, char* a1) { }
 	internal static unsafe int ksk(int a0) => default;
 	internal static unsafe int ksn(CVariant* a0) => default;

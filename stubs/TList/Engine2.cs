@@ -146,7 +146,6 @@ internal partial class Module1
 	internal static unsafe ushort jgy(CTListSubject* a0, int a1) => default;
 	internal static unsafe ushort jha(CTListSubject* a0, int a1) => default;
 	internal static unsafe ushort jhc(CTListSubject* a0, int a1) => default;
-	internal static unsafe object ksc(CVariant* a0) => default;
 	internal static unsafe void LIC_WriteTimeMark(int a0) { }
 	internal static unsafe TTList* ListGrid_GetTList(CTListGrid* a0) => default;
 	internal static unsafe int TLC_CDT_ITEM;

@@ -90,7 +90,7 @@ internal static partial class TListNative
 	internal static unsafe void TList_GetItemDataProviders(TTList* a0, CTLTreeItem* a1, CDataProvidersChain* a2, int a3) { }
 	internal static unsafe int TList_GetItemIndex(TTList* a0, CTreeItem* a1) => default;
 	internal static void TList_ThrowException(ushort a0) => Module1.TList_ThrowException(a0);
-	internal static unsafe object VariantToObject(CVariant* a0) => default;
+	internal static unsafe object VariantToObject(CVariant* a0) => Module1.ksc(a0);
 }
 internal static partial class TListStatus
 {

@@ -120,6 +120,30 @@ internal partial class TListWinLicenseContext : LicenseContext
 	{
 	}
 
+	/// <summary>
+	/// The key saved for the type in the licences resource (file name + ".licenses") of the resource
+	/// assembly, the entry assembly when none is given; the key table read first is kept for later calls.
+	/// </summary>
+	public override string GetSavedLicenseKey(Type type, Assembly resourceAssembly)
+	{
+		m_keyType = type.AssemblyQualifiedName;
+		if (m_savedLicenseKeys != null)
+		{
+			return GetAssemblyLicenseKey(m_savedLicenseKeys);
+		}
+		if (resourceAssembly == null)
+		{
+			resourceAssembly = Assembly.GetEntryAssembly();
+		}
+		if (resourceAssembly == null)
+		{
+			return null;
+		}
+		string fileName = Path.GetFileName(resourceAssembly.Location);
+		Stream stream = CaseInsensitiveManifestResourceStreamLookup(resourceAssembly, fileName + ".licenses");
+		return (stream != null) ? Deserialize(stream, fileName.ToUpper(CultureInfo.InvariantCulture)) : null;
+	}
+
 	protected string GetAssemblyLicenseKey(Hashtable keyTable)
 	{
 		// Keys are matched by type name with the version field stripped, so a key saved under

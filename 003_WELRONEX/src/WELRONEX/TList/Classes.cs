@@ -1019,9 +1019,8 @@ namespace WELRONEX.TList
 				CEdObjSpin* pSpinX = this.m_pSpinX;
 				if (pSpinX != null)
 				{
-					// Reads the same variant slot as Min, at offset 16 of the range block, so Step
-					// currently returns the minimum value.
-					obj = Module1.ksc((CVariant*)((byte*)Module1.fpa((dg*)((byte*)pSpinX + 20)) + 16));
+					// The step is the third variant in the range block, after the maximum and minimum.
+					obj = Module1.ksc((CVariant*)((byte*)Module1.fpa((dg*)((byte*)pSpinX + 20)) + 32));
 				}
 				return obj;
 			}
