@@ -45,6 +45,6 @@ internal partial class Module1
 	internal static unsafe void SysFreeString(char* a0) { if (a0 != null) Marshal.FreeBSTR((IntPtr)a0); }
 	internal static unsafe uint SysStringByteLen(char* a0) => a0 == null ? 0u : (uint)(Marshal.ReadInt32((IntPtr)a0, -4));
 	internal static unsafe object ksc(CVariant* a0) { if (a0 == null) return null; byte* t = stackalloc byte[24]; memset(t, 0, 24); memcpy(t, a0, 16); return Marshal.GetObjectForNativeVariant((IntPtr)t); }
-	internal static unsafe void ksd(CVariant* a0, object a1) { if (a0 == null) return; byte* t = stackalloc byte[24]; memset(t, 0, 24); Marshal.GetNativeVariantForObject(a1, (IntPtr)t); VariantClear((tagVARIANT*)a0); memcpy(a0, t, 16); }
+	internal static unsafe void ksd(CVariant* a0, object a1) { if (a0 == null) return; byte* t = stackalloc byte[24]; memset(t, 0, 24); Marshal.GetNativeVariantForObject(a1, (IntPtr)t); ksb(a0); memcpy(a0, t, 16); }
 	internal static unsafe int VariantClear(tagVARIANT* a0) { if (a0 == null) return 0; if (*(ushort*)a0 == 8) SysFreeString(*(char**)((byte*)a0 + 8)); memset(a0, 0, 16); return 0; }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 using nint = System.IntPtr;
@@ -436,15 +435,9 @@ namespace WELRONEX.TList
 		/// </summary>
 		private static string GBStrToStr(int bstrValue)
 		{
-			string sRetValue = null;
+			string sRetValue = Module1.BstrToString((char*)bstrValue);
 
-			if (bstrValue != 0)
-			{
-				nint pBstr = new IntPtr(bstrValue);
-				sRetValue = Marshal.PtrToStringBSTR(pBstr);
-				Marshal.FreeBSTR(pBstr);
-			}
-
+			Module1.SysFreeString((char*)bstrValue);
 			return sRetValue;
 		}
 	}
