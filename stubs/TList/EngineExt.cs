@@ -1,6 +1,6 @@
 // Stand-in for the tree-list's native engine as the managed wrappers call it: the EXT, TListNative and
 // TListStatus entry points.
-// Neutral results (0, false, null), no logic.
+// Neutral results (0, false, null), no logic; the error codes and edit-change bits are constants.
 namespace WELRONEX.TList
 {
 internal static partial class EXT
@@ -62,9 +62,10 @@ internal static partial class TListNative
 	internal static unsafe ushort clr_sel_rw(CTListGrid* a0) => default;
 	internal static unsafe SortingStyle Convert_TLSortS_To_BasSortS(int a0) => default;
 	internal static unsafe CDataProvidersChain* DataProvidersChain_Add(CDataProvidersChain* a0, CDataProvider* a1, bool a2) => default;
-	internal static unsafe int EditChangeFlag_SelLength;
-	internal static unsafe int EditChangeFlag_SelStart;
-	internal static unsafe int EditChangeFlag_ValueType;
+	// The stand-in's own bits for the change mask of an edit (the engine's values are not known).
+	internal const int EditChangeFlag_SelLength = 4;
+	internal const int EditChangeFlag_SelStart = 2;
+	internal const int EditChangeFlag_ValueType = 1;
 	internal static unsafe void EditChanges_SetSelLength(CEditChanges* a0, int a1) { }
 	internal static unsafe void EditChanges_SetSelStart(CEditChanges* a0, int a1) { }
 	internal static unsafe int GetAttributeFromStringMG(string a0) => default;
@@ -94,11 +95,13 @@ internal static partial class TListNative
 }
 internal static partial class TListStatus
 {
-	internal static unsafe ushort TLERR_INVALID_ATTRIBUTE;
-	internal static unsafe int TLERR_INVALID_ITEM;
-	internal static unsafe ushort TLERR_INVALID_OBJECT_TYPE;
-	internal static unsafe int TLERR_INVALID_PARAM_VALUE;
-	internal static unsafe ushort TLERR_NONE;
-	internal static unsafe int TLERR_TLGRID_INVALID;
+	// The codes that the wrappers throw as literals for the same checks (TListNodes, TListWin_Core,
+	// WELRONEX.TList, Assembly).
+	internal const ushort TLERR_INVALID_ATTRIBUTE = 20245;
+	internal const int TLERR_INVALID_ITEM = 20242;
+	internal const ushort TLERR_INVALID_OBJECT_TYPE = 20126;
+	internal const int TLERR_INVALID_PARAM_VALUE = 20244;
+	internal const ushort TLERR_NONE = 0;
+	internal const int TLERR_TLGRID_INVALID = 20143;
 }
 }

@@ -17,8 +17,6 @@ internal enum TipViewStyle { }
 internal enum AffectsWhat { affectsItem, affectsColDef }
 internal enum CellDefType { cdvtHeld, cdvtColDef }
 internal enum NodeCellDefType { nodecelldeftypeImage = 2, nodecelldeftypeCheckbox }
-internal enum TLAutoDragModeOption { None }
-internal enum TLMultiSelectOption { Single }
 internal enum TlcEnvironment { NotSpecified }
 namespace CompatibilityMG { }
 internal struct CTltpData { }

@@ -10,13 +10,11 @@ namespace WELRONEX.TList.Tests
     /// </summary>
     public class ItemsTests
     {
-        static Exception RaisesTListError(Action act)
+        static void RaisesTListError(int code, Action act)
         {
             Exception e = Record.Exception(act);
-            Assert.NotNull(e);
-            Assert.Equal("CTListException", e.GetType().Name);
-            Assert.Equal(0x8004, (e.HResult >> 16) & 0xFFFF);
-            return e;
+            Assert.Equal("CTListException", e?.GetType().Name);
+            Assert.Equal(unchecked((int)0x80040000) | code, e.HResult);
         }
 
         // TL2: items added, inserted, renamed, tagged, valued and removed as a program does it.
@@ -35,7 +33,6 @@ namespace WELRONEX.TList.Tests
                 list.RemoveItem(1);
                 list.ClearItem(0);
                 list.Clear();
-                Assert.True(list.ListCount >= 0);
                 // The engine finds no item here: the control answers null, not an empty wrapper.
                 Assert.Null(list.get_ItemValues(0));
                 Assert.Null(list.get_ItemValues(0, "Price"));
@@ -44,6 +41,8 @@ namespace WELRONEX.TList.Tests
                 TListNode node = list.Node(0);
                 Assert.IsType<TListNode>(node);
                 Assert.Null(node.Add("Child", NodeRelation.Child));
+                // TLERR_INVALID_ATTRIBUTE: a sorting key must name an attribute the list knows.
+                RaisesTListError(20245, () => node.set_SortingKey(0, "NoSuchAttribute"));
             }
         }
 
@@ -85,12 +84,12 @@ namespace WELRONEX.TList.Tests
             using (Form form = Example.Show(out TListWin list))
             {
                 TListNode node = list.Node(7);
-                RaisesTListError(() => _ = node.Children);
-                RaisesTListError(() => _ = node.Parent);
-                RaisesTListError(() => _ = node.Values);
-                RaisesTListError(() => _ = node.CellDef);
-                RaisesTListError(() => _ = node.Grid);
-                RaisesTListError(() => _ = node.Sorted);
+                RaisesTListError(20242, () => _ = node.Children);
+                RaisesTListError(20242, () => _ = node.Parent);
+                RaisesTListError(20242, () => _ = node.Values);
+                RaisesTListError(20242, () => _ = node.CellDef);
+                RaisesTListError(20242, () => _ = node.Grid);
+                RaisesTListError(20242, () => _ = node.Sorted);
                 Assert.Null(node.Next());
                 Assert.Null(node.Prev());
             }
@@ -103,12 +102,12 @@ namespace WELRONEX.TList.Tests
             Form form = Example.Show(out TListWin list);
             TListNode node = list.Node(0);
             form.Dispose();
-            RaisesTListError(() => node.Add("Child", NodeRelation.Child));
-            RaisesTListError(() => _ = node.EnumIndex);
-            RaisesTListError(() => _ = node.Tag);
-            RaisesTListError(() => node.Expanded = true);
-            RaisesTListError(() => _ = node.Selected);
-            RaisesTListError(() => node.VirtualCount = 3);
+            RaisesTListError(20126, () => node.Add("Child", NodeRelation.Child));
+            RaisesTListError(20126, () => _ = node.EnumIndex);
+            RaisesTListError(20126, () => _ = node.Tag);
+            RaisesTListError(20126, () => node.Expanded = true);
+            RaisesTListError(20126, () => _ = node.Selected);
+            RaisesTListError(20126, () => node.VirtualCount = 3);
         }
     }
 }

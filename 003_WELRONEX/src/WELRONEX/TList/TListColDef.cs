@@ -190,7 +190,7 @@ namespace WELRONEX.TList
 				// A column with no native definition throws TLERR_INVALID_ITEM instead of
 				// dereferencing null.
 				if(0 == (int)m_pColDef)
-					Module1.TList_ThrowException((ushort)TListStatus.TLERR_INVALID_ITEM);
+					Module1.TList_ThrowException((int)TListStatus.TLERR_INVALID_ITEM);
 
 				int bResult;
 				if(0 == m_pColDef->m_bVisible)
@@ -230,7 +230,7 @@ namespace WELRONEX.TList
 			get 
 			{ 
 				if(0 == (int)m_pColDef)
-					Module1.TList_ThrowException((ushort)TListStatus.TLERR_INVALID_ITEM);
+					Module1.TList_ThrowException((int)TListStatus.TLERR_INVALID_ITEM);
 
 				return m_pColDef->m_lWidth;
 			} 
@@ -240,10 +240,10 @@ namespace WELRONEX.TList
 			set 
 			{ 
 				if(0 == (int)m_pColDef)
-					Module1.TList_ThrowException((ushort)TListStatus.TLERR_INVALID_ITEM);
+					Module1.TList_ThrowException((int)TListStatus.TLERR_INVALID_ITEM);
 				
 				if((-1.0f) > value)
-					Module1.TList_ThrowException((ushort)TListStatus.TLERR_INVALID_PARAM_VALUE);
+					Module1.TList_ThrowException((int)TListStatus.TLERR_INVALID_PARAM_VALUE);
 				
 				// -1 asks the owning grid to auto-size the column; without a grid this throws
 				// TLERR_TLGRID_INVALID.
@@ -261,11 +261,11 @@ namespace WELRONEX.TList
 							return;
 						}
 					}
-					Module1.TList_ThrowException((ushort)TListStatus.TLERR_TLGRID_INVALID);
+					Module1.TList_ThrowException((int)TListStatus.TLERR_TLGRID_INVALID);
 				}
 				// Rejects values between -1 and 0, such as -0.5, which pass the first check.
 				if((0) > value)
-					Module1.TList_ThrowException((ushort)TListStatus.TLERR_INVALID_PARAM_VALUE);
+					Module1.TList_ThrowException((int)TListStatus.TLERR_INVALID_PARAM_VALUE);
 
 
 				// Column 0's width is held by the grid, not by the column definition.
@@ -274,7 +274,7 @@ namespace WELRONEX.TList
 					CGrid* pGrid= Module1.ColDef_GetGrid(m_pColDef);
 
 					if(0 == (int)pGrid)
-						Module1.TList_ThrowException((ushort)TListStatus.TLERR_TLGRID_INVALID);
+						Module1.TList_ThrowException((int)TListStatus.TLERR_TLGRID_INVALID);
 					else
 						Module1.Grid_SetColZeroWidth(pGrid, (int)value);
 				}

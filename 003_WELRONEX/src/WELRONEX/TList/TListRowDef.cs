@@ -34,7 +34,7 @@ namespace WELRONEX.TList
 			// TLERR_INVALID_ITEM.
 			if(null == m_pTLGridMG)
 			{
-				Module1.TList_ThrowException((ushort)TListStatus.TLERR_INVALID_ITEM);
+				Module1.TList_ThrowException((int)TListStatus.TLERR_INVALID_ITEM);
 			}
 			return m_pTLGridMG.GetGridEx();
 		}
@@ -45,7 +45,7 @@ namespace WELRONEX.TList
 			// A grid without a list throws TLERR_INVALID_OBJECT_TYPE.
 			if(0 == (int)pTList)
 			{
-				Module1.TList_ThrowException((ushort)TListStatus.TLERR_INVALID_OBJECT_TYPE);
+				Module1.TList_ThrowException((int)TListStatus.TLERR_INVALID_OBJECT_TYPE);
 			}
 			return pTList;
 		}
@@ -83,7 +83,7 @@ namespace WELRONEX.TList
 			{
 				if(null == m_pTLGridMG)
 				{
-					Module1.TList_ThrowException((ushort)TListStatus.TLERR_INVALID_ITEM);
+					Module1.TList_ThrowException((int)TListStatus.TLERR_INVALID_ITEM);
 				}
 				
 				TListWin pTListWin = m_pTLGridMG.GetTListWin();
