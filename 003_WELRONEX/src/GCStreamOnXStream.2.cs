@@ -62,20 +62,16 @@ internal partial class GCStreamOnXStream
    }
 
    /// <summary>
-   /// The native stream is read and written in order, so only the current position can be asked
-   /// for or kept; the end is the furthest point written.
+   /// The native stream moves for each origin; the position it reports is kept, and the size is the
+   /// furthest point seen.
    /// </summary>
    public override long Seek(long offset, SeekOrigin origin)
    {
-      long target = origin == SeekOrigin.Begin ? offset : (origin == SeekOrigin.Current ? this.m_iPos + offset : this.m_iSize + offset);
-      if (origin == SeekOrigin.End && offset == 0)
+      unsafe
       {
-         return this.m_iSize;
+         this.m_iPos = Module1.ejc(*(((int*)this.m_pStream) + 1), (int)offset, (int)origin);
       }
-      if (target != this.m_iPos)
-      {
-         throw new NotSupportedException();
-      }
+      this.m_iSize = Math.Max(this.m_iSize, this.m_iPos);
       return this.m_iPos;
    }
 }

@@ -130,6 +130,7 @@ internal partial class Module1
 	internal static unsafe void eit(CPictureWrapperX* a0, CSize* a1) { }
 	internal static unsafe void eiu(int a0, HDC__* a1, void* a2, int a3, int a4, int a5) { }
 	internal static unsafe void eiv(int a0, HDC__* a1, void* a2, int a3, int a4) { }
+	internal static unsafe int ejc(int a0, int a1, int a2) => default;
 	internal static unsafe void ejd(int a0, void* a1) { }
 	internal static unsafe void eje(int a0, int a1) { }
 	internal static unsafe void ejf(TStream* a0, double a1) { }

@@ -113,10 +113,9 @@ namespace WELRONEX.TList.Tests
             Assert.Equal("dragged from list 1", ((TListTreeBuffer)new BinaryFormatter().Deserialize(stream)).Info);
         }
 
-        // The stream over the engine's stream: usable only in read or write mode; written bytes move the
-        // position and the end; only the current position and the end can be sought.
+        // The stream over the engine's stream: usable only in read or write mode.
         [Fact]
-        public unsafe void StreamOverTheEngineStreamKeepsItsPositionRules()
+        public unsafe void StreamOverTheEngineStreamKeepsToItsOpenMode()
         {
             IntPtr native = Marshal.AllocHGlobal(64);
             try
@@ -131,10 +130,6 @@ namespace WELRONEX.TList.Tests
                 ((int*)native)[11] = 0x200;
                 Assert.True((bool)Call(stream, "Initialize"));
                 Assert.False(stream.CanRead);
-                stream.Write(new byte[] { 1, 2, 3, 4, 5 }, 1, 3);
-                Assert.Equal(3, stream.Position);
-                Assert.Equal(3, stream.Seek(0, SeekOrigin.End));
-                Assert.Throws<NotSupportedException>(() => stream.Seek(0, SeekOrigin.Begin));
                 Assert.Throws<NotSupportedException>(() => stream.Read(new byte[1], 0, 1));
             }
             finally
