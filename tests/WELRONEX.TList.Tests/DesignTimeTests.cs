@@ -39,7 +39,7 @@ namespace WELRONEX.TList.Tests
         static void Tick(CheckedListBox list, string item, bool check) => list.SetItemChecked(list.Items.IndexOf(item), check);
 
         // TL11: the example's form and list built in a forms designer, the list selected in a property grid: its
-        // designer, the drop-down flags editor of EditingMode, and the child objects expanded through their converters.
+        // designer with its About verb, the drop-down flags editor of EditingMode, and the child objects expanded through their converters.
         [Fact]
         public void ListInTheFormsDesignerEditsFlagsAndExpandsItsChildObjects()
         {
@@ -58,7 +58,8 @@ namespace WELRONEX.TList.Tests
                 window.Controls.Add(new PropertyGrid { Dock = DockStyle.Right, SelectedObject = list });
                 window.Show();
                 Application.DoEvents();
-                Assert.IsType<TListWinDesigner>(host.GetDesigner(list));
+                var designer = Assert.IsType<TListWinDesigner>(host.GetDesigner(list));
+                Assert.Equal("About", Assert.Single(designer.Verbs.Cast<DesignerVerb>()).Text);
                 Assert.True(list.Site.DesignMode);
 
                 PropertyDescriptor editingMode = TypeDescriptor.GetProperties(list)["EditingMode"];

@@ -17,6 +17,17 @@ namespace WELRONEX.TList
 		{
 		}
 
+		/// <summary>
+		/// The designer's shortcut-menu entries: "About".
+		/// </summary>
+		public override DesignerVerbCollection Verbs
+		{
+			get
+			{
+				return new DesignerVerbCollection(new DesignerVerb[] { new DesignerVerb("About", new EventHandler(OnVerbAbout)) });
+			}
+		}
+
 
 		/// <summary summary="private void OnVerbAbout(object sender, EventArgs e)">
 		/// Called when the user selects "About" from the shortcut menu
