@@ -41,6 +41,8 @@ internal static unsafe partial class Module
 	internal static void SetActiveMode(TMetaDraw* pDraw, int mode) { }
 	internal static float SelGetMarkerSize(TMetaDraw* pDraw) { return 0; }
 	internal static void SelSetMarkerSize(TMetaDraw* pDraw, float size) { }
+	internal static int SelGetMarkerColor(TMetaDraw* pDraw, int marker) { return 0; }
+	internal static void SelSetMarkerColor(TMetaDraw* pDraw, int marker, int rgb) { }
 	internal static int Coord2Screen(TMetaDraw* pDraw, int mode, int v) { return 0; }
 
 	// picture geometry

@@ -961,12 +961,22 @@ namespace WELRONEX.MetaDraw
           Module.SelSetMarkerSize((TMetaDraw*)m_pMDraw, value);
       } 
     }
-    public Color get_MarkerColor(MarkerType marker)
+    public unsafe Color get_MarkerColor(MarkerType marker)
     {
-      return Color.Black;
+      Color ret;
+      if(null != m_pMDraw)
+        ret = ColorTranslator.FromWin32(Module.SelGetMarkerColor((TMetaDraw*)m_pMDraw, (int)marker));
+      else
+        ret = Color.Black;
+      return ret;
     }
-    public void set_MarkerColor(MarkerType marker, Color col)
+    public unsafe void set_MarkerColor(MarkerType marker, Color col)
     {
+      if(null != m_pMDraw)
+      {
+        int val = Module.AMrgb2Dw(col);
+        Module.SelSetMarkerColor((TMetaDraw*)m_pMDraw, (int)marker, val);
+      }
     }
     [ Category("Editing"), DefaultValue(EditFlags.All), MDSerializable,
       System.ComponentModel.Description("Determines mouse actions which are enabled in editing mode")
