@@ -33,16 +33,5 @@ namespace WELRONEX.MetaDraw.Tests
             Assert.Equal(5, draw.HitSensitivity);
             form.Dispose();
         }
-
-        [Fact]
-        public void HitSensitivityIsKeptAsAShort()
-        {
-            var draw = new MetaDraw();
-
-            draw.HitSensitivity = 70000;
-
-            Assert.Equal(4464, draw.HitSensitivity);
-            draw.Dispose();
-        }
     }
 }

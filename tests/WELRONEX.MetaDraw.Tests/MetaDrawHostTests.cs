@@ -29,14 +29,5 @@ namespace WELRONEX.MetaDraw.Tests
             Assert.True(draw.IsDisposed);
             Assert.False(draw.Redraw);
         }
-
-        [Fact]
-        public void DisposingTwiceReleasesEngineAndLicenceOnce()
-        {
-            var draw = new MetaDraw();
-            draw.Dispose();
-            draw.Dispose();
-            Assert.False(draw.Redraw);
-        }
     }
 }

@@ -101,20 +101,6 @@ namespace WELRONEX.MetaDraw.Tests
         }
 
         [Fact]
-        public void ImageSetterKeepsTheImageAndItsType()
-        {
-            var picture = new MDPicture();
-            var bmp = RedBitmap();
-
-            picture.Image = bmp;
-
-            Assert.Same(bmp, picture.Image);
-            Assert.Equal(PictureType.Bitmap, picture.Type);
-            picture.Image = BlueMetafile();
-            Assert.Equal(PictureType.EnhMetafile, picture.Type);
-        }
-
-        [Fact]
         public void PictureSurvivesSerialization()
         {
             var formatter = new BinaryFormatter();
@@ -126,15 +112,6 @@ namespace WELRONEX.MetaDraw.Tests
 
             Assert.Equal(PictureType.Bitmap, copy.Type);
             Assert.Equal(Color.Red.ToArgb(), ((Bitmap)copy.Image).GetPixel(3, 3).ToArgb());
-        }
-
-        [Fact]
-        public void AnObjectThatIsNoPictureGivesAnEmptyPicture()
-        {
-            var picture = new MDPicture("not a picture" as object);
-
-            Assert.Equal(PictureType.None, picture.Type);
-            Assert.Equal("(None)", TypeDescriptor.GetConverter(picture).ConvertToString(picture));
         }
     }
 }

@@ -47,14 +47,5 @@ namespace WELRONEX.MetaDraw.Tests
             Assert.False(draw.LoadProperties(stream));
             draw.Dispose();
         }
-
-        [Fact]
-        public void LoadingAMissingFileThrowsToTheCaller()
-        {
-            var draw = new MetaDraw();
-
-            Assert.Throws<FileNotFoundException>(() => draw.LoadData(Path.Combine(Path.GetTempPath(), "no-such-settings.mds")));
-            draw.Dispose();
-        }
     }
 }

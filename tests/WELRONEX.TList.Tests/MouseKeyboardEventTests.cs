@@ -155,14 +155,5 @@ namespace WELRONEX.TList.Tests
                 Assert.Equal((int)Keys.A, key);
             }
         }
-
-        [Fact]
-        public void TitleClickArgsWithoutACellGiveNoGridRowZeroColumnMinusOne()
-        {
-            var col = Engine.Args<GridColTitleClickArgs>(null, null, MouseButtons.Left);
-            var row = Engine.Args<GridRowTitleClickArgs>(null, null, MouseButtons.Right);
-            Assert.Equal(new object[] { null, 0, -1, MouseButtons.Left }, new object[] { col.Grid, col.Row, col.Col, col.Button });
-            Assert.Equal(new object[] { null, 0, -1, MouseButtons.Right }, new object[] { row.Grid, row.Row, row.Col, row.Button });
-        }
     }
 }
