@@ -1,7 +1,7 @@
 // Stand-in for the C runtime and the BSTR/VARIANT helpers (msvcrt, kernel32 lstr*, oleaut32) that the
 // tree-list's native code calls: memory and string functions done for real on unmanaged memory and
-// through Marshal, the heap kept below 2 GB (mmap with MAP_32BIT) since the native code keeps pointers in
-// 32-bit ints; formatting with a native va_list and local time, which .NET cannot take, are neutral.
+// through Marshal, the heap kept below 2 GB (mmap asked for a low address by its hint, on every
+// architecture) since the native code keeps pointers in 32-bit ints; formatting with a native va_list and local time, which .NET cannot take, are neutral.
 using System;
 using System.Runtime.InteropServices;
 
@@ -11,7 +11,23 @@ internal partial class Module1
 	internal static unsafe void delete(void* a0) => free(a0);
 	[DllImport("libc", EntryPoint = "mmap")] private static extern unsafe void* mmap(void* addr, UIntPtr length, int prot, int flags, int fd, IntPtr offset);
 	[DllImport("libc", EntryPoint = "munmap")] private static extern unsafe int munmap(void* addr, UIntPtr length);
-	internal static unsafe char* malloc(uint a0) { ulong n = (ulong)a0 + 16; byte* p = (byte*)mmap(null, (UIntPtr)n, 3, 0x22 | 0x40, -1, IntPtr.Zero); if (p == (byte*)-1) return null; *(ulong*)p = n; return (char*)(p + 16); }
+	private static ulong s_heapHint = 0x10000000;
+	// A block the kernel places elsewhere than below 2 GB is given back and the hint walks on (wrapping to
+	// the start, so freed room is found again).
+	internal static unsafe char* malloc(uint a0)
+	{
+		ulong n = (ulong)a0 + 16, step = (n + 0xFFFF) & ~0xFFFFUL;
+		for (int tries = 0; tries < 0x10000; tries++)
+		{
+			if (s_heapHint + n > 0x80000000) s_heapHint = 0x10000000;
+			byte* p = (byte*)mmap((void*)s_heapHint, (UIntPtr)n, 3, 0x22, -1, IntPtr.Zero);
+			if (p == (byte*)-1) return null;
+			if ((ulong)p + n <= 0x80000000) { s_heapHint = (ulong)p + step; *(ulong*)p = n; return (char*)(p + 16); }
+			munmap(p, (UIntPtr)n);
+			s_heapHint += step;
+		}
+		return null;
+	}
 	internal static unsafe void* calloc(uint a0, uint a1) { uint n = a0 * a1; void* p = malloc(n); memset(p, 0, n); return p; }
 	internal static unsafe void free(void* a0) { if (a0 != null) { byte* p = (byte*)a0 - 16; munmap(p, (UIntPtr)(*(ulong*)p)); } }
 	internal static unsafe int memcmp(void* a0, void* a1, uint a2) { for (uint i = 0; i < a2; i++) if (((byte*)a0)[i] != ((byte*)a1)[i]) return ((byte*)a0)[i] < ((byte*)a1)[i] ? -1 : 1; return 0; }
