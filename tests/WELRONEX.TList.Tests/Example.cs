@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 using Xunit;
 
@@ -19,6 +20,14 @@ namespace WELRONEX.TList.Tests
             form.Show();
             Application.DoEvents();
             return form;
+        }
+
+        /// <summary>The control's error: a CTListException whose HRESULT carries the TList error code.</summary>
+        public static void RaisesTListError(int code, Action act)
+        {
+            Exception e = Record.Exception(act);
+            Assert.Equal("CTListException", e?.GetType().Name);
+            Assert.Equal(unchecked((int)0x80040000) | code, e.HResult);
         }
     }
 }

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static WELRONEX.TList.Tests.Example;
 
 namespace WELRONEX.TList.Tests
 {
@@ -14,13 +15,6 @@ namespace WELRONEX.TList.Tests
     /// </summary>
     public class GridTests
     {
-        static void RaisesTListError(int code, Action act)
-        {
-            Exception e = Record.Exception(act);
-            Assert.Equal("CTListException", e?.GetType().Name);
-            Assert.Equal(unchecked((int)0x80040000) | code, e.HResult);
-        }
-
         // TL4: the list's grid and its parts as a program reaches them; the engine has made no grid yet.
         [Fact]
         public void TheGridOfTheListAndItsPartsAreReachedThroughTheControl()

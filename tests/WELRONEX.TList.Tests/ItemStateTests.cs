@@ -85,9 +85,7 @@ namespace WELRONEX.TList.Tests
             {
                 foreach (string key in new[] { "NoSuchAttribute", null })
                 {
-                    Exception e = Record.Exception(() => list.set_ItemSortingKey(0, 0, key));
-                    Assert.Equal("CTListException", e?.GetType().Name);
-                    Assert.Equal(unchecked((int)0x80044F15), e.HResult);
+                    Example.RaisesTListError(20245, () => list.set_ItemSortingKey(0, 0, key));
                 }
             }
         }

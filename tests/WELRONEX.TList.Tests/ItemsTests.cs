@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Xunit;
+using static WELRONEX.TList.Tests.Example;
 
 namespace WELRONEX.TList.Tests
 {
@@ -10,13 +11,6 @@ namespace WELRONEX.TList.Tests
     /// </summary>
     public class ItemsTests
     {
-        static void RaisesTListError(int code, Action act)
-        {
-            Exception e = Record.Exception(act);
-            Assert.Equal("CTListException", e?.GetType().Name);
-            Assert.Equal(unchecked((int)0x80040000) | code, e.HResult);
-        }
-
         // TL2: items added, inserted, renamed, tagged, valued and removed as a program does it.
         [Fact]
         public void ItemsAreAddedRenamedTaggedAndRemovedThroughTheControl()
