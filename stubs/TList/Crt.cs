@@ -1,7 +1,8 @@
 // Stand-in for the C runtime and the BSTR/VARIANT helpers (msvcrt, kernel32 lstr*, oleaut32) that the
 // tree-list's native code calls: memory and string functions done for real on unmanaged memory and
 // through Marshal, the heap kept below 2 GB (mmap asked for a low address by its hint, on every
-// architecture) since the native code keeps pointers in 32-bit ints; formatting with a native va_list and local time, which .NET cannot take, are neutral.
+// architecture) since the native code keeps pointers in 32-bit ints; formatting with a native va_list
+// and local time, which .NET cannot take, are neutral.
 using System;
 using System.Runtime.InteropServices;
 
