@@ -326,7 +326,7 @@ internal static unsafe partial class Module
 
       if (pDrv!=null && ewl(pDrv)!=0)
       {
-        a->m_bUseAsHDC = bUseAsHDC ? 0 : 1;
+        a->m_bUseAsHDC = bUseAsHDC ? 1 : 0;
         a->m_hPrintDC = ewm(pDrv);
       }
     }
@@ -575,7 +575,7 @@ internal static unsafe partial class Module
     else if (alignVer==3)
     {
       int y=rectArea->bottom+rect->top-rect->bottom;
-      int newtop=Math.Max(y,0);
+      int newtop=Math.Max(rectArea->top,y);
       rect->top=newtop;
       rect->bottom=rectArea->bottom;
     }
