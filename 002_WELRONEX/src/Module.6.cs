@@ -39,7 +39,7 @@ internal partial class Module
         int col = *(int*)((nint)array + 8) - 1;
         while (col >= 0)
         {
-            CRangeSubarray2* sub = (CRangeSubarray2*)dsy((CIndxCollection*)array, *lCol);
+            CRangeSubarray2* sub = (CRangeSubarray2*)dsy((CIndxCollection*)array, col);
 
             if (!dlu((CRangeArray2Cnt*)((nint)sub + 8)))
             {
@@ -419,8 +419,12 @@ internal partial class Module
             {
                 if (*(int*)((nint)objNew + 8) - 1 <= *(int*)((nint)range + 20))
                 {
-                    *(int*)((nint)range + 12) = *(int*)((nint)objNew + 4);
-                    *(int*)((nint)range + 20) = *(int*)((nint)objNew + 12);
+                    newLastRow = *(int*)((nint)objNew + 4);
+                    if (newLastRow > lastRow || *(int*)((nint)range + 20) < *(int*)((nint)objNew + 12))
+                    {
+                        *(int*)((nint)range + 12) = newLastRow;
+                        *(int*)((nint)range + 20) = *(int*)((nint)objNew + 12);
+                    }
                     return null;
                 }
                 return ezv(objNew);
