@@ -28,7 +28,7 @@ internal unsafe partial class Module {
         if (pItem == null) {
             cga(a);
         } else if (eType != id[CellTypeIndex] || id[0] != (int)pItem) {
-            id[CellTypeIndex] = 1;
+            id[CellTypeIndex] = eType;
             cgw((ad*)a, pItem);
             cgv((aa*)(id + CellGridIndex), null);
             id[CellRowIndex] = -1;
@@ -817,7 +817,7 @@ internal unsafe partial class Module {
 
         CFontWrapperX* font = (CFontWrapperX*)((byte*)a + 200);
         if (*(int*)font != 0) {
-            *FieldAt(rfh, 4) |= unchecked((int)0xA0000001);
+            *FieldAt(rfh, 4) |= unchecked((int)0xA000000F);
             int effects = 0;
             if (cmp(font) != 0) {
                 effects |= 8;
