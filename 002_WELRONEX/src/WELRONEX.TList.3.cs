@@ -330,7 +330,7 @@ internal unsafe partial class Module
 
 	public static TTList* gno(hz* owner)
 	{
-		return *(TTList**)((byte*)owner + 540);
+		return *(TTList**)((byte*)owner + 544);
 	}
 
 	public static int gnq(bt* unknown, _GUID* riid, void** ppv)
