@@ -51,8 +51,8 @@ namespace WELRONEX.TList
 				throw new ArgumentOutOfRangeException();
 			}
 			int num = get_Count();
-			// Needs index below the count, so an empty collection always throws ArgumentException.
-			if (index < num && num + index <= array.Length && array.Rank <= 1)
+			// Needs room for all items from index onward in a one-dimensional array.
+			if (num <= array.Length - index && array.Rank <= 1)
 			{
 				checked
 				{
