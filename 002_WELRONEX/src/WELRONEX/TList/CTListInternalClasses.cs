@@ -99,6 +99,7 @@ internal partial class GCStreamOnXStream : System.IO.Stream
                 // Example: length 10 set to 14 writes 4 zero bytes. The int casts limit this to
                 // lengths under 2 GB.
                 int extention = (int)value - (int)this.Length;
+                this.Seek(0, System.IO.SeekOrigin.End);
                 byte[] ext = new byte[extention];
                 ext.Initialize();
                 if (ext != null)
@@ -141,9 +142,11 @@ internal partial class GCStreamOnXStream : System.IO.Stream
     {
         get
         {
-            // Seeking to the end gives the length, but it leaves the position at the end, so
-            // callers must restore it.
-            return this.Seek(0, System.IO.SeekOrigin.End);
+            // Seeking to the end gives the length; the previous position is then restored.
+            long lPosSave = this.Position;
+            long lLength = this.Seek(0, System.IO.SeekOrigin.End);
+            this.Position = lPosSave;
+            return lLength;
         }
     }
 
