@@ -127,9 +127,9 @@ namespace WELRONEX.TList
 			if(null != m_pLevelDef)
 			{
 				pAttr = Module.dwy(m_pLevelDef, iSortOrder);
-				// With ||, a null pAttr still reaches the dereference whenever Module.avl is
+				// The dereference is reached only when both pAttr and Module.avl are
 				// non-null.
-				if(pAttr != (CAttribute*) 0 || null != Module.avl)
+				if(pAttr != (CAttribute*) 0 && null != Module.avl)
 				{
 					strRetVal = Module.csj(  pAttr->Guid1);
 				}
