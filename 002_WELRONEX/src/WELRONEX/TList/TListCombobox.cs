@@ -125,7 +125,7 @@ namespace WELRONEX.TList
 				return pCombobox != null ? *(int*)((byte*)pCombobox + 28) : -1;
 			}
 			set {
-				if (value < 0) {
+				if (value < -1) {
 					GenerateException(20244);
 				}
 				CEdObjCombobox* pCombobox = CreateComboboxX();
