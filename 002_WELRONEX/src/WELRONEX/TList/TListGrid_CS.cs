@@ -70,11 +70,11 @@ public partial class TListGrid : CSinkHolderMG
 			pGrid = CreateGrid();
 			if(pGrid != null)
 			{
-				// Unlike the sink's GetOrCreateGCellValue, this path uses the plain getter for
-				// data rows, so it may return null and the caller then drops the value.
+				// Like the sink's GetOrCreateGCellValue, data rows create the cell value when it
+				// does not exist yet.
 				if(lRowIndex > 0)
 				{
-					pRetVal = CTListGrid__GetGCellValue(pGrid, lRowIndex, lColIndex);
+					pRetVal = CTListGrid__GetOrCreateGCellValue(pGrid, lRowIndex, lColIndex);
 				}
 				else
 				{
