@@ -271,11 +271,11 @@ namespace WELRONEX.TList
 			{
 				IsValidTreeItem();
 									
-				// The parent is looked up by index; CreateTListNode decides what an index with no
-				// node (for a root) yields.
-				int index=Module.hgq( (CTreeItem*)GetTreeItem() );
+				// The parent item is looked up natively; CreateTListNode decides what an item with
+				// no node (for a root) yields.
+				CTreeItem* item=Module.hgq( (CTreeItem*)GetTreeItem() );
 			
-				return CreateTListNode(index) as TListNode;
+				return CreateTListNode( (CTLTreeItem*)item ) as TListNode;
 			}
 		}
 
