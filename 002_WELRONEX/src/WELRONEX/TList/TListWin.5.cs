@@ -204,7 +204,7 @@ namespace WELRONEX.TList
                 return 1;
             }
 
-            public void Fire_ItemActivate(int lIndex)
+            public unsafe void Fire_ItemActivate(int lIndex)
             {
                 if (this.m_pOwner.GetControl() != null)
                 {
