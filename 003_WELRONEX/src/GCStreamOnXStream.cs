@@ -54,6 +54,7 @@ internal partial class GCStreamOnXStream : System.IO.Stream
             // Growing appends zero bytes up to the new length and then restores the position;
             // shrinking only moves the position.
             int count = (int)(value - this.Length);
+            this.Seek(0L, System.IO.SeekOrigin.End);
             buffer = new byte[count];
             if (buffer != null)
             {
@@ -106,14 +107,16 @@ internal partial class GCStreamOnXStream : System.IO.Stream
    }
 
    /// <summary>
-   /// Length and Position are both computed through Seek, so reading Length moves the position to
-   /// the end.
+   /// Length and Position are both computed through Seek; reading Length keeps the position.
    /// </summary>
    public override long Length
    {
       get
       {
-         return this.Seek(0L, System.IO.SeekOrigin.End);
+         long position = this.Position;
+         long length = this.Seek(0L, System.IO.SeekOrigin.End);
+         this.Position = position;
+         return length;
       }
    }
 
