@@ -165,7 +165,7 @@ internal partial class Module1
 					{
 						// With toggle-on-down, an already selected cell is reselected only when
 						// the options were set explicitly (offset 104 is not -1) or Ctrl is held.
-						if (-1 == *(int*)((IntPtr)pGrid + 104) || (0) != (*(ushort*)((IntPtr)objMInfo + 4) & 0x4))
+						if (-1 != *(int*)((IntPtr)pGrid + 104) || (0) != (*(ushort*)((IntPtr)objMInfo + 4) & 0x4))
 							irh(pGrid, objMInfo);
 					}
 				}
