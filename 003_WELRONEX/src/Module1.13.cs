@@ -271,12 +271,12 @@ internal unsafe partial class Module1
 
     static internal unsafe void iyy(TTList* self)
     {
-        lbh((CTLView*)((nint)self + 1028));
+        lbh((CTLView*)((nint)self + 1032));
     }
 
     static internal unsafe void iyz(TTList* self)
     {
-        lbi((CTLView*)((nint)self + 1028));
+        lbi((CTLView*)((nint)self + 1032));
     }
 
     static internal unsafe void iza(TTList* self, int bRedraw)
@@ -308,7 +308,7 @@ internal unsafe partial class Module1
 
     static internal unsafe void ize(TTList* self)
     {
-        kpr((CBTTimesToolTips*)((nint)self + 1764));
+        kpr((CBTTimesToolTips*)((nint)self + 1768));
     }
 
     static internal unsafe CTLTreeItem* izf(TTList* self)
@@ -764,7 +764,7 @@ internal unsafe partial class Module1
 
     static internal unsafe TTList* jds(db* self)
     {
-        return *(TTList**)((nint)self + 540);
+        return *(TTList**)((nint)self + 544);
     }
 
     static internal unsafe int jdu(dd* self, _GUID* riid, void** ppv)
