@@ -374,7 +374,7 @@ internal partial class Module1
 				int sortOpts = *(int*)((int)sortItem + 44);
 				if (sortOpts != 0)
 				{
-					int count = kfv((CTLSortOpts*)sortOpts) + 1;
+					int count = kfv((CTLSortOpts*)sortOpts);
 					int level = 1;
 					if (level < count)
 					{
