@@ -687,12 +687,12 @@ internal partial class Module1
 				result = 0;
 			}
 		}
-		// Grid rows run from lFrom to lTo + 1, matching the +1 applied in lko. Grid row 0 is
+		// Grid rows run from lFrom + 1 to lTo + 1, matching the +1 applied in lko. Grid row 0 is
 		// excluded from tree indices.
 		icg(( CVirtSelection* )(( byte* )objTree + 72 ), lFrom, lTo, ( int )*(( byte* )self + 8 ) );
 		int lastRow = lTo + 1;
-		int i = lFrom;
-		if ( lFrom <= lastRow )
+		int i = lFrom + 1;
+		if ( i <= lastRow )
 		{
 			int* grid = ( int* )(( byte* )self + 12 );
 			do
