@@ -965,7 +965,10 @@ internal partial class Module1
                 if (*(int*)((byte*)objNew + 8) - 1 <= *(int*)((byte*)range + 20))
                 {
                     *(int*)((byte*)range + 12) = *(int*)((byte*)objNew + 4);
-                    *(int*)((byte*)range + 20) = *(int*)((byte*)objNew + 12);
+                    if (*(int*)((byte*)objNew + 4) > curTo || *(int*)((byte*)range + 20) < *(int*)((byte*)objNew + 12))
+                    {
+                        *(int*)((byte*)range + 20) = *(int*)((byte*)objNew + 12);
+                    }
                     return null;
                 }
                 return hro(objNew);
