@@ -638,9 +638,9 @@ namespace WELRONEX.TList {
 				return ltIndex;
 			}
 			public virtual unsafe void DeleteValueAfterSet(CAttribute* pAttribute) { // LocImp
-				// Only row indices above zero forward the delete to the parent sink, so row 0 and
-				// negative rows keep their stored grid-cell value.
-				if (m_pOwner.m_lRowIndex > 0) {
+				// Only non-negative row indices forward the delete to the parent sink, so negative
+				// rows keep their stored grid-cell value.
+				if (m_pOwner.m_lRowIndex >= 0) {
 					if (m_pOwner.GetParentSink() != null) {
 						m_pOwner.GetParentSink().DeleteGCellValue(m_pOwner.GetRowIndex(),
 							m_pOwner.GetColIndex());
