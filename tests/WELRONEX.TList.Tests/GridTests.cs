@@ -160,7 +160,7 @@ namespace WELRONEX.TList.Tests
                     Assert.Equal((short)2, copy[3].Indentation);
                     Assert.Null(copy[4]);
                     Assert.Throws<ArgumentException>(() => defs.CopyTo(new object[4], 2));
-                    Assert.Throws<ArgumentException>(() => defs.CopyTo(new object[9], 3));
+                    defs.CopyTo(new object[9], 3);   // an index past the count, with room for the items
                     Assert.Throws<ArgumentException>(() => defs.CopyTo(new object[2, 3], 0));
                 }
                 finally

@@ -521,10 +521,8 @@ namespace WELRONEX.TList
             // to the collection during the copy is not reflected in the loop bound.
             int num1 = checked(((ICollection) this).Count);
             // The source range must fit within the array and the array must be one-dimensional;
-            // otherwise ArgumentException. Note the start index must also be below Count, so an
-            // empty collection always throws here, even into an empty array. Example: Count 3,
-            // index 2 needs array.Length of at least 5.
-            if (index < num1 && (long) (num1 + index) <= (long) array.Length && array.Rank <= 1)
+            // otherwise ArgumentException. Example: Count 3, index 2 needs array.Length of at least 5.
+            if ((long) num1 + (long) index <= (long) array.Length && array.Rank <= 1)
             {
                 int num2 = 0;
                 if (0 < num1)
@@ -735,10 +733,9 @@ namespace WELRONEX.TList
                 CEdObjComboItems* pObject = (CEdObjComboItems*) (void*) this.CreateComboItems();
                 if ((IntPtr) pObject != IntPtr.Zero)
                 {
-                    // The same offset 72 is used as CFlexCollection in get_Item and as
-                    // CComboMirror here; the setters for Sorting and SortingKey reach the mirror
-                    // through the ads field instead.
-                    CComboMirror* pMirror = (CComboMirror*) ((byte*) pObject + 72);
+                    // Like the setters for Sorting and SortingKey, the mirror is reached through
+                    // the ads field.
+                    CComboMirror* pMirror = (CComboMirror*) (&pObject->ads);
                     Module1.hfx(pMirror, (int) value);
                 }
             }
