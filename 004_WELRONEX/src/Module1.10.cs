@@ -302,8 +302,8 @@ internal unsafe partial class Module1
             if (0 != (nint)psoTemp)
             {
                 // The extra options are indexed from 1. With laq returning n, the loop visits
-                // indices 1 through n.
-                lNumOpts = laq(psoTemp) + 1;
+                // indices 1 through n - 1.
+                lNumOpts = laq(psoTemp);
                 i = 1;
                 if (i < lNumOpts)
                 {
