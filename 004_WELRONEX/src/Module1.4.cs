@@ -44,7 +44,8 @@ internal static unsafe partial class Module1
                 if (*(int*)((nint)objNew + 8) - 1 <= *(int*)((nint)range + 20))
                 {
                     *(int*)((nint)range + 12) = *(int*)((nint)objNew + 4);
-                    *(int*)((nint)range + 20) = *(int*)((nint)objNew + 12);
+                    if ((*(int*)((nint)objNew + 4) > rangeEnd) || (*(int*)((nint)range + 20) < *(int*)((nint)objNew + 12)))
+                        *(int*)((nint)range + 20) = *(int*)((nint)objNew + 12);
                     return null;
                 }
 
