@@ -200,7 +200,7 @@ internal unsafe partial class Module1
 
     internal static void jtk(TTList* pTList)
     {
-        lku((CBTTimesToolTips*)((byte*)pTList + 1804));
+        lku((CBTTimesToolTips*)((byte*)pTList + 1808));
     }
 
     internal static CTLTreeItem* jtl(TTList* pTList)
@@ -679,8 +679,8 @@ internal unsafe partial class Module1
 
     internal static TTList* jyb(dm* pOwner)
     {
-        // This reads offset 540, while jxz and jya write offset 544.
-        return *(TTList**)((byte*)pOwner + 540);
+        // This reads offset 544, where jxz and jya write the link.
+        return *(TTList**)((byte*)pOwner + 544);
     }
 
     internal static int jyd(dn* pUnknown, _GUID* riid, void** ppv)
