@@ -362,11 +362,11 @@ namespace WELRONEX.TList
             pGrid = CreateGrid();
             if (pGrid != (CTListGrid*)0)
             {
-                // This path calls the grid lookup with the column only; the row index is used only
-                // to pick a data row versus the title row.
+                // Data rows go to the grid lookup with both the row and the column; row 0 is the
+                // title row and goes to the column definition.
                 if (lRowIndex > 0)
                 {
-                    pRet = ProjLGrid.Grid_GetOrCreateCellValue(pGrid, lColIndex);
+                    pRet = ProjLTListGrid.Grid_GetOrCreateCellValue(pGrid, lRowIndex, lColIndex);
                 }
                 else
                 {
