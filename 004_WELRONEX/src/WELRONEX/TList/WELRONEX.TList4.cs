@@ -540,7 +540,7 @@ namespace WELRONEX.TList
 	public enum TitlesResizeType : int
 	{
 		Row = 0,
-		Column = 0,
+		Column = 1,
 	}
 
 	[Serializable]
