@@ -426,7 +426,7 @@ internal partial class Module1 {
         uint mask = (uint)(*(int*)((nint)rfh + 4L));
         *(int*)((nint)rfh + 20L) = (int)eqx(a, bSelected);
         if (*(int*)((nint)a + 204L) != 0) {
-            *(int*)((nint)rfh + 4L) = (int)(mask | 2684354561u);
+            *(int*)((nint)rfh + 4L) = (int)(mask | 2684354575u);
             int boldFlag;
             if (etq((CFontWrapperX*)((nint)a + 204L)) == 0) {
                 boldFlag = 0;
