@@ -940,7 +940,7 @@
 	   }
 	   if (eType != *(int*)((byte*)pThis + 12) || !(*(int*)pThis == (int)pItem))
 	   {
-		  *(int*)((byte*)pThis + 12) = 1;
+		  *(int*)((byte*)pThis + 12) = eType;
 		  Module1.SetItem((TreeItemPtrBase*)pThis, pItem);
 		  Module1.SetListGrid((ListGridPtrBase*)((byte*)pThis + 4), (CTListGrid*)null);
 		  *(int*)((byte*)pThis + 8) = -1;
