@@ -501,7 +501,7 @@ internal unsafe partial class Module1
     }
     internal static void ResetToolTips(TTList* list)
     {
-        kpr((CBTTimesToolTips*)((nint)list + 0x554L));
+        kpr((CBTTimesToolTips*)((nint)list + 0x6e8L));
     }
     internal static CTltpDProviderAbs* GetProvider(ce* holder)
     {
