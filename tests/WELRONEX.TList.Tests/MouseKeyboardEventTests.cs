@@ -130,13 +130,13 @@ namespace WELRONEX.TList.Tests
             {
                 var seen = new List<string>();
                 list.GridCellClick += (s, e) => seen.Add("cell " + e.Row + "," + e.Col + " " + e.Button + " " + (e.Grid != null));
-                list.TitlesResize += (s, e) => seen.Add("titles " + e.TitleIndex + " " + e.TitleSize + " " + (e.Grid != null));
+                list.TitlesResize += (s, e) => seen.Add("titles " + e.TitleType + " " + e.TitleIndex + " " + e.TitleSize + " " + (e.Grid != null));
                 Engine.Fire(list, "Fire_GridCellClick", Engine.Ptr(null, "CTListGrid"), 1, 2, (short)1);
                 Engine.Fire(list, "Fire_TitlesResize", Engine.Ptr(null, "CTListGrid"), Engine.Ptr(null, "CTLTreeItem"), 0, 1, 40);
                 byte* grid = Engine.Alloc(4096);
                 Engine.Fire(list, "Fire_GridCellClick", Engine.Ptr(grid, "CTListGrid"), 3, 4, (short)2);
-                Engine.Fire(list, "Fire_TitlesResize", Engine.Ptr(grid, "CTListGrid"), Engine.Ptr(null, "CTLTreeItem"), 0, 2, 55);
-                Assert.Equal(new[] { "cell 3,4 Right True", "titles 2 55 True" }, seen);
+                Engine.Fire(list, "Fire_TitlesResize", Engine.Ptr(grid, "CTListGrid"), Engine.Ptr(null, "CTLTreeItem"), 1, 2, 55);   // a column
+                Assert.Equal(new[] { "cell 3,4 Right True", "titles Column 2 55 True" }, seen);
             }
         }
 

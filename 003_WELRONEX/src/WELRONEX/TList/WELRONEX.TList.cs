@@ -355,11 +355,8 @@ namespace WELRONEX.TList
     [Serializable, ComVisible(true)]
     public enum TitlesResizeType
     {
-        /// <summary>
-        /// Both members share the value 0, so Row and Column cannot be told apart at run time.
-        /// </summary>
         Row = 0,
-        Column = 0
+        Column = 1
     }
 
     // Type: WELRONEX.TList.ToolTipsMode
