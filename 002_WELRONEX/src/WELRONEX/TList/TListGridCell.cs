@@ -41,9 +41,9 @@ namespace WELRONEX.TList
             }
             unsafe public void DeleteValueAfterSet(CAttribute* pAttribute)
             {
-                // Deletes the stored grid-cell value only for rows above 0; row 0 and detached
-                // cells keep it. The attribute argument is not used.
-                if (m_pOwner.m_lRowIndex > 0 && m_pOwner.GetParentSink() != null)
+                // Deletes the stored grid-cell value for rows from 0 up; detached cells keep it.
+                // The attribute argument is not used.
+                if (m_pOwner.m_lRowIndex >= 0 && m_pOwner.GetParentSink() != null)
                     m_pOwner.GetParentSink().DeleteGCellValue(m_pOwner.GetRowIndex(), m_pOwner.GetColIndex());
             }
             private TListGridCell m_pOwner;

@@ -274,8 +274,8 @@ namespace WELRONEX.TList
 				return lIndex;
 			}
 			virtual unsafe public void DeleteValueAfterSet(CAttribute *pAttribute){
-				// Only rows above 0 have their stored value deleted after a set; row 0 keeps it.
-				if(m_pOwner.m_lRowIndex > 0 && m_pOwner.GetParentSink()!= null){
+				// Rows from 0 up have their stored value deleted after a set.
+				if(m_pOwner.m_lRowIndex >= 0 && m_pOwner.GetParentSink()!= null){
 					m_pOwner.GetParentSink().DeleteGCellValue(m_pOwner.GetRowIndex(), m_pOwner.GetColIndex());
 				}
 			}
