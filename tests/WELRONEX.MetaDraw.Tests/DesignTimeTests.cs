@@ -33,7 +33,7 @@ namespace WELRONEX.MetaDraw.Tests
             return editor.EditValue(grid, grid, value);
         }
 
-        // MD9: the property grid's About entry and the flags editor on a MetaDraw.
+        // The property grid's About entry and the flags editor on a MetaDraw.
         [Fact]
         public void PropertyGridShowsAboutAndEditsFlags()
         {

@@ -5,7 +5,7 @@ namespace WELRONEX.MetaDraw.Tests
 {
     public class DrawingTests
     {
-        // MD3: a program draws with the control: mode, attributes, objects, links, shadow, undo.
+        // A program draws with the control: mode, attributes, objects, links, shadow, undo.
         [Fact]
         public void DrawingMembersActOnTheEngine()
         {

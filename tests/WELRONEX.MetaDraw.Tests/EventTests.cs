@@ -5,7 +5,7 @@ namespace WELRONEX.MetaDraw.Tests
 {
     public class EventTests
     {
-        // MD6: the engine calls the control through IEventSink; the host gets .NET events.
+        // The engine calls the control through IEventSink; the host gets .NET events.
         [Fact]
         public void EngineCallbacksRaiseTheHostsEventsAndTakeItsAnswers()
         {

@@ -7,7 +7,7 @@ namespace WELRONEX.MetaDraw.Tests
 {
     public class ExportTests
     {
-        // MD5: a program exports and prints the picture, uses the clipboard and hot-spot image maps.
+        // A program exports and prints the picture, uses the clipboard and hot-spot image maps.
         [Fact]
         public void ExportPrintClipboardAndImageMapsRunOnTheControl()
         {

@@ -43,7 +43,7 @@ namespace WELRONEX.MetaDraw.Tests
             return context.Calls;
         }
 
-        // MD8: the control's licence, as the designer and then the licensed program ask for it.
+        // The control's licence, as the designer and then the licensed program ask for it.
         [Fact]
         public void DesignerSavesTheCheckersKeyAndTheProgramReadsItBack()
         {

@@ -7,7 +7,7 @@ namespace WELRONEX.MetaDraw.Tests
 {
     public class MetaDrawHostTests
     {
-        // MD1: the control as examples/MetaDrawExample puts it on a form.
+        // The control as examples/MetaDrawExample puts it on a form.
         [Fact]
         public void ControlRunsOnAFormWithItsEngineUntilDisposed()
         {

@@ -44,11 +44,11 @@ namespace WELRONEX.MetaDraw.Tests
             }
         }
 
-        // MD2: pictures from files given to the control, shown by the property grid's converter and editor.
+        // Pictures from files given to the control, shown by the property grid's converter and editor.
         [Fact]
         public void PicturesFromFilesGoToTheControlAndShowInTheGrid()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "md2-" + Guid.NewGuid().ToString("N"));
+            string dir = Path.Combine(Path.GetTempPath(), "pictures-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             string bmpFile = Path.Combine(dir, "red.bmp"), icoFile = Path.Combine(dir, "red.ico");
             using (var bmp = RedBitmap())

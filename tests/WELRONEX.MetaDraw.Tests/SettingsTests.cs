@@ -7,7 +7,7 @@ namespace WELRONEX.MetaDraw.Tests
 {
     public class SettingsTests
     {
-        // MD7: settings saved from one control and loaded into another.
+        // Settings saved from one control and loaded into another.
         [Fact]
         public void SavedSettingsLoadIntoAnotherControl()
         {

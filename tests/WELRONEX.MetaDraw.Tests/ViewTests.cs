@@ -5,7 +5,7 @@ namespace WELRONEX.MetaDraw.Tests
 {
     public class ViewTests
     {
-        // MD4: a program sets up the view: units, zoom, scrolling, and converts coordinates.
+        // A program sets up the view: units, zoom, scrolling, and converts coordinates.
         [Fact]
         public void ViewSettingsAndCoordinateConversionRunOnTheControl()
         {

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace WELRONEX.TList.Tests
 {
-    /// <summary>TL11. The designer, converters and flags editor as a forms designer's property grid uses them.</summary>
+    /// <summary>The designer, converters and flags editor as a forms designer's property grid uses them.</summary>
     public class DesignTimeTests
     {
         /// <summary>What a property grid hands an editor: the edited object and its drop-down service.</summary>
@@ -38,7 +38,7 @@ namespace WELRONEX.TList.Tests
 
         static void Tick(CheckedListBox list, string item, bool check) => list.SetItemChecked(list.Items.IndexOf(item), check);
 
-        // TL11: the example's form and list built in a forms designer, the list selected in a property grid: its
+        // The example's form and list built in a forms designer, the list selected in a property grid: its
         // designer with its About verb, the drop-down flags editor of EditingMode, and the child objects expanded through their converters.
         [Fact]
         public void ListInTheFormsDesignerEditsFlagsAndExpandsItsChildObjects()

@@ -9,7 +9,7 @@ using Xunit;
 namespace WELRONEX.TList.Tests
 {
     /// <summary>
-    /// TL8. The engine decides when a drag starts and keeps AutoDragMode/AutoDropMode, so the mediators
+    /// The engine decides when a drag starts and keeps AutoDragMode/AutoDropMode, so the mediators
     /// the control runs then (internal) are run here as it runs them.
     /// </summary>
     public class DragDropTests
@@ -28,7 +28,7 @@ namespace WELRONEX.TList.Tests
                 Assert.True(xdotool.WaitForExit(5000), "xdotool did not return within 5 s.");
         }
 
-        // TL8: the user presses on an item and drags it onto a panel of the form that takes it as a move; the
+        // The user presses on an item and drags it onto a panel of the form that takes it as a move; the
         // drag runs as the control starts it (the engine reports the drag start), with the host's handlers.
         [Fact]
         public void DragOfAnItemOntoAnotherControlGoesThroughTheHostsHandlers()

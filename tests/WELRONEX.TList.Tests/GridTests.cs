@@ -9,13 +9,13 @@ using static WELRONEX.TList.Tests.Example;
 namespace WELRONEX.TList.Tests
 {
     /// <summary>
-    /// TL4. The engine makes and keeps the grids; the control's own part is the wrappers (TListGrid, its
+    /// The engine makes and keeps the grids; the control's own part is the wrappers (TListGrid, its
     /// column/row/level collections, the selected cells/rows/columns, TListGridCell), their index checks and
     /// the errors they raise when there is no grid.
     /// </summary>
     public class GridTests
     {
-        // TL4: the list's grid and its parts as a program reaches them; the engine has made no grid yet.
+        // The list's grid and its parts as a program reaches them; the engine has made no grid yet.
         [Fact]
         public void TheGridOfTheListAndItsPartsAreReachedThroughTheControl()
         {

@@ -10,8 +10,8 @@ using Xunit;
 namespace WELRONEX.TList.Tests
 {
     /// <summary>
-    /// TL1. The control on a form: its handle, the messages its WndProc and PreProcessMessage take, focus and
-    /// keys, Dispose. (The licence check of its constructor is tested with TL10 in LicensingTests.)
+    /// The control on a form: its handle, the messages its WndProc and PreProcessMessage take, focus and
+    /// keys, Dispose. (The licence check of its constructor is tested in LicensingTests.)
     /// </summary>
     public unsafe class HostTests
     {
@@ -38,7 +38,7 @@ namespace WELRONEX.TList.Tests
 
         static int Offset(string field) => (int)Marshal.OffsetOf(typeof(TListWin).Assembly.GetType("CTListCtrl"), field);
 
-        // TL1: the form of the example shows the list; resizing, focus, a key, scrolling, a timer, non-client
+        // The form of the example shows the list; resizing, focus, a key, scrolling, a timer, non-client
         // messages and a paint are taken; closing the form disposes the list.
         [Fact]
         public void TheListStartsOnTheFormTakesItsMessagesAndIsDisposedWithIt()

@@ -7,7 +7,7 @@ using Xunit;
 namespace WELRONEX.TList.Tests
 {
     /// <summary>
-    /// TL3. The engine expands, selects, marks and sorts; the control passes the calls on and raises OnExpand,
+    /// The engine expands, selects, marks and sorts; the control passes the calls on and raises OnExpand,
     /// OnCollapse and ItemQueryData when the engine calls its event sink (the Fire_* methods).
     /// </summary>
     public class ItemStateTests
@@ -18,7 +18,7 @@ namespace WELRONEX.TList.Tests
             return sink.GetType().GetMethod(name).Invoke(sink, args);
         }
 
-        // TL3: item state set as a program does it, and the engine's expand/collapse callbacks raised as events.
+        // Item state set as a program does it, and the engine's expand/collapse callbacks raised as events.
         [Fact]
         public void ItemStateIsSetAndExpandCollapseReachTheHost()
         {

@@ -6,12 +6,12 @@ using static WELRONEX.TList.Tests.Example;
 namespace WELRONEX.TList.Tests
 {
     /// <summary>
-    /// TL2. The engine keeps the items; the control's own part is passing the calls on, its answers when the
+    /// The engine keeps the items; the control's own part is passing the calls on, its answers when the
     /// engine finds no item or there is no native control, and TListNode's checks.
     /// </summary>
     public class ItemsTests
     {
-        // TL2: items added, inserted, renamed, tagged, valued and removed as a program does it.
+        // Items added, inserted, renamed, tagged, valued and removed as a program does it.
         [Fact]
         public void ItemsAreAddedRenamedTaggedAndRemovedThroughTheControl()
         {

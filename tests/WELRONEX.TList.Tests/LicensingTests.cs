@@ -12,7 +12,7 @@ using Xunit;
 
 namespace WELRONEX.TList.Tests
 {
-    /// <summary>TL10. The licence objects are the engine's: they answer "not licensed" and make no key.</summary>
+    /// <summary>The licence objects are the engine's: they answer "not licensed" and make no key.</summary>
     public class LicensingTests
     {
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
@@ -39,7 +39,7 @@ namespace WELRONEX.TList.Tests
             [type.AssemblyQualifiedName.Replace(type.Assembly.GetName().Version.ToString(), "1.0.0.10")] = key
         };
 
-        // TL10: a licensed program's key, saved under another version of the control, is read from its licences
+        // A licensed program's key, saved under another version of the control, is read from its licences
         // resource; the control made under that context runs with a licence that still makes no key.
         [Fact]
         public void ProgramsKeyIsReadFromItsLicencesResourceAndTheLicenceStaysInForce()

@@ -12,7 +12,7 @@ using Xunit;
 namespace WELRONEX.TList.Tests
 {
     /// <summary>
-    /// TL9. The property values themselves are the engine's (the stand-in keeps none), so these runs check the
+    /// The property values themselves are the engine's (the stand-in keeps none), so these runs check the
     /// streamer's own format and rules; the streamer and the buffers' stream are internal and reached as the
     /// control reaches them.
     /// </summary>
@@ -41,7 +41,7 @@ namespace WELRONEX.TList.Tests
             return stream;
         }
 
-        // TL9: saved properties load into the list; a read-only or unknown property is passed over and the
+        // Saved properties load into the list; a read-only or unknown property is passed over and the
         // rest of the stream is still read.
         [Fact]
         public void SavedPropertiesLoadIntoTheList()
