@@ -1259,7 +1259,7 @@ internal unsafe partial class Module1
     {
         var num = (uint)(*((int*) ((nint)pThis + 24)));
         int result;
-        // With no window the method reports 1; otherwise EM_CANUNDO decides.
+        // With no window the method reports 1; otherwise EM_GETLINECOUNT (186) decides.
         if (0u == num)
         {
             result = 1;
