@@ -2,7 +2,7 @@
 // Every function gives a neutral result (0, false, null) and does nothing else: the engine that
 // draws, edits, converts coordinates and units, and keeps pictures, objects, links and undo is absent.
 // Declarations follow the call sites in 001_WELRONEX/src/MetaDraw/MetaDraw.cs and, for the last
-// group, MetaDraw.2.cs.
+// group, MetaDraw.LifetimeAndIO.cs.
 using System.Drawing;
 using WELRONEX.MetaDraw;
 
@@ -190,7 +190,7 @@ internal static unsafe partial class Module
 	internal static int CopyClipboard(TMetaDraw* pDraw, int mask, int src) { return 0; }
 	internal static int PasteClipboard(TMetaDraw* pDraw, int mask, int dst) { return 0; }
 
-	// client size, pictures from and to files and handles, image maps (MetaDraw.2.cs)
+	// client size, pictures from and to files and handles, image maps (MetaDraw.LifetimeAndIO.cs)
 	internal static int ClientSizeGet(TMetaDraw* pDraw, int flags, int which) { return 0; }
 	internal static int LoadPictureFile(TMetaDraw* pDraw, char* fileName, int dst, int type) { return 0; }
 	internal static int LoadPictureHandle(TMetaDraw* pDraw, System.IntPtr handle, int handleType, int dst, int type) { return 0; }
