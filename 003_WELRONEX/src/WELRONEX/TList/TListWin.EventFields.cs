@@ -5,7 +5,7 @@ namespace WELRONEX.TList
 	public partial class TListWin
 	{
 		// Backing fields of the control's events; the add and remove accessors and the raise_
-		// methods in TListWin.5.cs and TListWin2.cs combine and call them.
+		// methods in TListWin.Events.cs and TListWin.NativeSinks.cs combine and call them.
 		private ExpandCollapseHandler lrm;
 		private ExpandCollapseHandler lrn;
 		private ItemClickHandler lro;
