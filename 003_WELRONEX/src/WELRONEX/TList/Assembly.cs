@@ -457,7 +457,7 @@ namespace WELRONEX.TList {
 			get{
 				// This getter passes its own fallback colour for an unset attribute instead of the
 				// Black used by the one-argument overload.
-				Color Undefined = Module1.ARGB(16777215);
+				Color Undefined = Module1.NativeToColor(16777215u);
 				return this.GetColorByAttribute((CAttribute*) Module1.AttrSelBorderColor, Undefined); // LocImp2
 			}
 

@@ -100,7 +100,7 @@ namespace WELRONEX.TList
 				Color result;
 				if (pComboItemX != null)
 				{
-					result = Module1.fdg(Module1.hej(pComboItemX));
+					result = Module1.NativeToColor(Module1.hej(pComboItemX));
 				}
 				else
 				{
@@ -115,7 +115,7 @@ namespace WELRONEX.TList
 				CEdObjComboItem* pComboItemX = this.CreateComboItemX();
 				if (pComboItemX != null)
 				{
-					Module1.hek(pComboItemX, Module1.fdh(value));
+					Module1.hek(pComboItemX, Module1.ColorToNative(value));
 				}
 			}
 		}
@@ -131,7 +131,7 @@ namespace WELRONEX.TList
 				Color result;
 				if (pComboItemX != null)
 				{
-					result = Module1.fdg(Module1.hel(pComboItemX));
+					result = Module1.NativeToColor(Module1.hel(pComboItemX));
 				}
 				else
 				{
@@ -144,7 +144,7 @@ namespace WELRONEX.TList
 				CEdObjComboItem* pComboItemX = this.CreateComboItemX();
 				if (pComboItemX != null)
 				{
-					Module1.hem(pComboItemX, Module1.fdh(value));
+					Module1.hem(pComboItemX, Module1.ColorToNative(value));
 				}
 			}
 		}
@@ -160,7 +160,7 @@ namespace WELRONEX.TList
 				Color result;
 				if (pComboItemX != null)
 				{
-					result = Module1.fdg(Module1.hen(pComboItemX));
+					result = Module1.NativeToColor(Module1.hen(pComboItemX));
 				}
 				else
 				{
@@ -173,7 +173,7 @@ namespace WELRONEX.TList
 				CEdObjComboItem* pComboItemX = this.CreateComboItemX();
 				if (pComboItemX != null)
 				{
-					Module1.heo(pComboItemX, Module1.fdh(value));
+					Module1.heo(pComboItemX, Module1.ColorToNative(value));
 				}
 			}
 		}
@@ -189,7 +189,7 @@ namespace WELRONEX.TList
 				Color result;
 				if (pComboItemX != null)
 				{
-					result = Module1.fdg(Module1.hep(pComboItemX));
+					result = Module1.NativeToColor(Module1.hep(pComboItemX));
 				}
 				else
 				{
@@ -202,7 +202,7 @@ namespace WELRONEX.TList
 				CEdObjComboItem* pComboItemX = this.CreateComboItemX();
 				if (pComboItemX != null)
 				{
-					Module1.heq(pComboItemX, Module1.fdh(value));
+					Module1.heq(pComboItemX, Module1.ColorToNative(value));
 				}
 			}
 		}
@@ -379,13 +379,13 @@ namespace WELRONEX.TList
 				Color result;
 				if (pComboItemX != null)
 				{
-					result = Module1.fdg(Module1.hez(pComboItemX));
+					result = Module1.NativeToColor(Module1.hez(pComboItemX));
 				}
 				else
 				{
 					// With no native item, the default border colour is read from the system
 					// colour table at index 6 rather than a fixed value.
-					result = Module1.fdg(Module1.GetSysColor(6));
+					result = Module1.NativeToColor(Module1.GetSysColor(6));
 				}
 				return result;
 			}
@@ -394,7 +394,7 @@ namespace WELRONEX.TList
 				CEdObjComboItem* pComboItemX = this.CreateComboItemX();
 				if (pComboItemX != null)
 				{
-					Module1.hfa(pComboItemX, Module1.fdh(value));
+					Module1.hfa(pComboItemX, Module1.ColorToNative(value));
 				}
 			}
 		}
@@ -450,12 +450,12 @@ namespace WELRONEX.TList
 				Color result;
 				if (pComboItemX != null)
 				{
-					result = Module1.fdg(Module1.hfd(pComboItemX));
+					result = Module1.NativeToColor(Module1.hfd(pComboItemX));
 				}
 				else
 				{
 					// Default start colour is 0xFFFFFF, all three colour bytes set.
-					result = Module1.fdg(16777215u);
+					result = Module1.NativeToColor(16777215u);
 				}
 				return result;
 			}
@@ -464,7 +464,7 @@ namespace WELRONEX.TList
 				CEdObjComboItem* pComboItemX = this.CreateComboItemX();
 				if (pComboItemX != null)
 				{
-					Module1.hfe(pComboItemX, Module1.fdh(value));
+					Module1.hfe(pComboItemX, Module1.ColorToNative(value));
 				}
 			}
 		}
@@ -480,13 +480,13 @@ namespace WELRONEX.TList
 				Color result;
 				if (pComboItemX != null)
 				{
-					result = Module1.fdg(Module1.hff(pComboItemX));
+					result = Module1.NativeToColor(Module1.hff(pComboItemX));
 				}
 				else
 				{
 					// Default end colour is 0xFF0000 as a native colour value, which fdg converts
 					// to a Color.
-					result = Module1.fdg(16711680u);
+					result = Module1.NativeToColor(16711680u);
 				}
 				return result;
 			}
@@ -495,7 +495,7 @@ namespace WELRONEX.TList
 				CEdObjComboItem* pComboItemX = this.CreateComboItemX();
 				if (pComboItemX != null)
 				{
-					Module1.hfg(pComboItemX, Module1.fdh(value));
+					Module1.hfg(pComboItemX, Module1.ColorToNative(value));
 				}
 			}
 		}

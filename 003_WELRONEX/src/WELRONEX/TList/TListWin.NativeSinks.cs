@@ -189,17 +189,17 @@ namespace WELRONEX.TList
 			}
 			public virtual void Fire_ItemClick(int lIndex, short iButtonFlags)
 			{
-				this.m_pOwner.raise_ItemClick(this.m_pOwner, new ItemClickArgs(lIndex, Module1.fdj(iButtonFlags)));
+				this.m_pOwner.raise_ItemClick(this.m_pOwner, new ItemClickArgs(lIndex, Module1.ToMouseButtons(iButtonFlags)));
 			}
 			public virtual void Fire_ItemDblClick(int lItemIndex, short iButtonFlags)
 			{
-				this.m_pOwner.raise_ItemDblClick(this.m_pOwner, new ItemClickArgs(lItemIndex, Module1.fdj(iButtonFlags)));
+				this.m_pOwner.raise_ItemDblClick(this.m_pOwner, new ItemClickArgs(lItemIndex, Module1.ToMouseButtons(iButtonFlags)));
 			}
 			public unsafe virtual void Fire_GridCellClick(CTListGrid* pGrid, int lRow, int lCol, short nShift)
 			{
 				if (pGrid != null)
 				{
-					GridCellClickArgs e = new GridCellClickArgs(new TListGrid(this.m_pOwner.GetGridSinkMG(), Module1.gtq(pGrid), pGrid), lRow, lCol, Module1.fdj(nShift));
+					GridCellClickArgs e = new GridCellClickArgs(new TListGrid(this.m_pOwner.GetGridSinkMG(), Module1.gtq(pGrid), pGrid), lRow, lCol, Module1.ToMouseButtons(nShift));
 					this.m_pOwner.raise_GridCellClick(this.m_pOwner, e);
 				}
 			}
@@ -207,7 +207,7 @@ namespace WELRONEX.TList
 			{
 				if (pGrid != null)
 				{
-					GridCellClickArgs e = new GridCellClickArgs(new TListGrid(this.m_pOwner.GetGridSinkMG(), Module1.gtq(pGrid), pGrid), lRow, lCol, Module1.fdj(nShift));
+					GridCellClickArgs e = new GridCellClickArgs(new TListGrid(this.m_pOwner.GetGridSinkMG(), Module1.gtq(pGrid), pGrid), lRow, lCol, Module1.ToMouseButtons(nShift));
 					this.m_pOwner.raise_GridCellDblClick(this.m_pOwner, e);
 				}
 			}
@@ -638,7 +638,7 @@ namespace WELRONEX.TList
 			/// </summary>
 			public unsafe virtual void Fire_KeyDown(int* KeyCode, int nShift)
 			{
-				KeyEventArgs keyEventArgs = new KeyEventArgs(Module1.fdi(*KeyCode, nShift));
+				KeyEventArgs keyEventArgs = new KeyEventArgs(Module1.ToKeys(*KeyCode, nShift));
 				if (null != keyEventArgs)
 				{
 					m_pOwner.OnKeyDown(keyEventArgs);
@@ -650,7 +650,7 @@ namespace WELRONEX.TList
 			}
 			public unsafe virtual void Fire_KeyUp(int* KeyCode, int nShift)
 			{
-				KeyEventArgs keyEventArgs = new KeyEventArgs(Module1.fdi(*KeyCode, nShift));
+				KeyEventArgs keyEventArgs = new KeyEventArgs(Module1.ToKeys(*KeyCode, nShift));
 				if (null != keyEventArgs)
 				{
 					m_pOwner.OnKeyUp(keyEventArgs);

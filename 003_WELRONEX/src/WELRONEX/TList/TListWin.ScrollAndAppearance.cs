@@ -955,14 +955,14 @@ namespace WELRONEX.TList
                     // the DefaultValue attributes.
                     colorRef = 0;
                 }
-                return Module1.fdg((uint)colorRef);
+                return Module1.NativeToColor((uint)colorRef);
             }
 
             set
             {
                 if (this.GetControl() != null)
                 {
-                    uint colorRef = Module1.fdh(value);
+                    uint colorRef = Module1.ColorToNative(value);
                     // The subject at offset 0xc applies the color and returns a code. ThrowIfError
                     // raises an exception on failure.
                     this.ThrowIfError(Module1.gzb((CTListSubject*)
@@ -989,14 +989,14 @@ namespace WELRONEX.TList
                 {
                     colorRef = 0xffffff;
                 }
-                return Module1.fdg((uint)colorRef);
+                return Module1.NativeToColor((uint)colorRef);
             }
 
             set
             {
                 if (this.GetControl() != null)
                 {
-                    uint colorRef = Module1.fdh(value);
+                    uint colorRef = Module1.ColorToNative(value);
                     this.ThrowIfError(Module1.gyw((CTListSubject*)
                         ((long)this.GetControl() + 0xcL), colorRef));
                 }
@@ -1021,14 +1021,14 @@ namespace WELRONEX.TList
                 {
                     colorRef = 0;
                 }
-                return Module1.fdg((uint)colorRef);
+                return Module1.NativeToColor((uint)colorRef);
             }
 
             set
             {
                 if (this.GetControl() != null)
                 {
-                    uint colorRef = Module1.fdh(value);
+                    uint colorRef = Module1.ColorToNative(value);
                     this.ThrowIfError(Module1.gzf((CTListSubject*)
                         ((long)this.GetControl() + 0xcL), colorRef));
                 }
@@ -1053,14 +1053,14 @@ namespace WELRONEX.TList
                 {
                     colorRef = 0xffffff;
                 }
-                return Module1.fdg((uint)colorRef);
+                return Module1.NativeToColor((uint)colorRef);
             }
 
             set
             {
                 if (this.GetControl() != null)
                 {
-                    uint colorRef = Module1.fdh(value);
+                    uint colorRef = Module1.ColorToNative(value);
                     this.ThrowIfError(Module1.gze((CTListSubject*)
                         ((long)this.GetControl() + 0xcL), colorRef));
                 }
@@ -1080,7 +1080,7 @@ namespace WELRONEX.TList
                 if (this.GetControl() != null)
                 {
                     // Tree line colors come from a native getter rather than a fixed field offset.
-                    color = Module1.fdg(Module1.jgj((CTListSubject*)
+                    color = Module1.NativeToColor(Module1.jgj((CTListSubject*)
                         ((long)this.GetControl() + 0xcL)));
                 }
                 else
@@ -1096,7 +1096,7 @@ namespace WELRONEX.TList
             {
                 if (this.GetControl() != null)
                 {
-                    uint colorRef = Module1.fdh(value);
+                    uint colorRef = Module1.ColorToNative(value);
                     this.ThrowIfError(Module1.jgk((CTListSubject*)
                         ((long)this.GetControl() + 0xcL), colorRef));
                 }
@@ -1121,14 +1121,14 @@ namespace WELRONEX.TList
                 {
                     colorRef = 0;
                 }
-                return Module1.fdg((uint)colorRef);
+                return Module1.NativeToColor((uint)colorRef);
             }
 
             set
             {
                 if (this.GetControl() != null)
                 {
-                    uint colorRef = Module1.fdh(value);
+                    uint colorRef = Module1.ColorToNative(value);
                     this.ThrowIfError(Module1.gzh((CTListSubject*)
                         ((long)this.GetControl() + 0xcL), colorRef));
                 }
@@ -1153,14 +1153,14 @@ namespace WELRONEX.TList
                 {
                     colorRef = 0;
                 }
-                return Module1.fdg((uint)colorRef);
+                return Module1.NativeToColor((uint)colorRef);
             }
 
             set
             {
                 if (this.GetControl() != null)
                 {
-                    uint colorRef = Module1.fdh(value);
+                    uint colorRef = Module1.ColorToNative(value);
                     this.ThrowIfError(Module1.gzg((CTListSubject*)
                         ((long)this.GetControl() + 0xcL), colorRef));
                 }
@@ -1179,7 +1179,7 @@ namespace WELRONEX.TList
                 System.Drawing.Color color;
                 if (this.GetControl() != null)
                 {
-                    color = Module1.fdg((uint)(*((int*)((long)this.GetControl() + 0x9cL))));
+                    color = Module1.NativeToColor((uint)(*((int*)((long)this.GetControl() + 0x9cL))));
                 }
                 else
                 {
@@ -1193,7 +1193,7 @@ namespace WELRONEX.TList
             {
                 if (this.GetControl() != null)
                 {
-                    uint colorRef = Module1.fdh(value);
+                    uint colorRef = Module1.ColorToNative(value);
                     this.ThrowIfError(Module1.gzc((CTListSubject*)
                         ((long)this.GetControl() + 0xcL), colorRef));
                 }
@@ -1220,14 +1220,14 @@ namespace WELRONEX.TList
                     // control, the getter and the default differ.
                     colorRef = 0;
                 }
-                return Module1.fdg((uint)colorRef);
+                return Module1.NativeToColor((uint)colorRef);
             }
 
             set
             {
                 if (this.GetControl() != null)
                 {
-                    uint colorRef = Module1.fdh(value);
+                    uint colorRef = Module1.ColorToNative(value);
                     this.ThrowIfError(Module1.gzd((CTListSubject*)
                         ((long)this.GetControl() + 0xcL), colorRef));
                 }
@@ -1345,14 +1345,14 @@ namespace WELRONEX.TList
                 {
                     colorRef = 0;
                 }
-                return Module1.fdg(colorRef);
+                return Module1.NativeToColor(colorRef);
             }
 
             set
             {
                 if (this.GetControl() != null)
                 {
-                    uint colorRef = Module1.fdh(value);
+                    uint colorRef = Module1.ColorToNative(value);
                     Module1.jgm((CTListSubject*)
                         ((long)this.GetControl() + 0xcL), colorRef);
                 }
