@@ -6,7 +6,7 @@ namespace VSToolboxEx
 {
     internal static class ToolboxProgram
     {
-        private static Form1 _installProgressForm;
+        private static InstallProgressForm _installProgressForm;
         /// <summary>
         /// Progress form is always created in InstallerOperationStarted; this flag is not
         /// consulted.
@@ -170,7 +170,7 @@ namespace VSToolboxEx
             // Five steps per operation: Install raises exactly five ProgressChanged events.
             // Example: one operation gives a Maximum of 5.
             int maximumProgressCount = _toolboxOperationManager.Operations.Count * 5;
-            _installProgressForm = new Form1();
+            _installProgressForm = new InstallProgressForm();
             _installProgressForm.ToolboxProgressBar.Maximum = maximumProgressCount;
 
             _installProgressForm.Show();

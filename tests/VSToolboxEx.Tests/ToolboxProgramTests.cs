@@ -75,7 +75,7 @@ namespace VSToolboxEx.Tests
 
         private static ProgressBar ProgressBar
         {
-            get { return GetField<ProgressBar>(typeof(Form1), GetField<Form1>(Program, null, "_installProgressForm"), "ToolboxProgressBar"); }
+            get { return GetField<ProgressBar>(typeof(InstallProgressForm), GetField<InstallProgressForm>(Program, null, "_installProgressForm"), "ToolboxProgressBar"); }
         }
 
         [Theory]

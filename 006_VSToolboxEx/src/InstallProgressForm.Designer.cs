@@ -1,6 +1,6 @@
 namespace VSToolboxEx
 {
-    partial class Form1
+    partial class InstallProgressForm
     {
         /// <summary>
         /// Required designer variable.
@@ -38,7 +38,7 @@ namespace VSToolboxEx
             this.ToolboxProgressBar.Size = new System.Drawing.Size(360, 23);
             this.ToolboxProgressBar.TabIndex = 0;
             // 
-            // Form1
+            // InstallProgressForm
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -47,7 +47,7 @@ namespace VSToolboxEx
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            this.Name = "Form1";
+            this.Name = "InstallProgressForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Toolbox";
             this.ResumeLayout(false);

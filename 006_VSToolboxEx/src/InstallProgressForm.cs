@@ -2,9 +2,9 @@ using System.Windows.Forms;
 
 namespace VSToolboxEx
 {
-    public partial class Form1 : Form
+    public partial class InstallProgressForm : Form
     {
-        public Form1()
+        public InstallProgressForm()
         {
             InitializeComponent();
         }
