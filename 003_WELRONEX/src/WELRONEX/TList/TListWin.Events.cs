@@ -63,14 +63,14 @@ namespace WELRONEX.TList
 			{
 				// Delegate.Combine with a null field returns value, so the first subscriber needs
 				// no special case.
-				lrm = (ExpandCollapseHandler)Delegate.Combine(lrm, (Delegate)value);
+				m_evCollapse = (ExpandCollapseHandler)Delegate.Combine(m_evCollapse, (Delegate)value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
 				// Removing a handler that was never added leaves the field unchanged. Removing the
 				// last handler sets the field back to null, which the raise_ methods rely on.
-				lrm = (ExpandCollapseHandler)Delegate.Remove(lrm, (Delegate)value);
+				m_evCollapse = (ExpandCollapseHandler)Delegate.Remove(m_evCollapse, (Delegate)value);
 			}
 		}
 
@@ -83,7 +83,7 @@ namespace WELRONEX.TList
 		{
 			// The raise_ side takes no lock. It reads whatever delegate list is current at this
 			// moment, so a handler being added at the same time may miss this one event.
-			ExpandCollapseHandler expandCollapseHandler = lrm;
+			ExpandCollapseHandler expandCollapseHandler = m_evCollapse;
 			if (expandCollapseHandler != null)
 				expandCollapseHandler(i1, i2);
 		}
@@ -93,18 +93,18 @@ namespace WELRONEX.TList
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				lrn = (ExpandCollapseHandler)Delegate.Combine(lrn, (Delegate)value);
+				m_evExpand = (ExpandCollapseHandler)Delegate.Combine(m_evExpand, (Delegate)value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				lrn = (ExpandCollapseHandler)Delegate.Remove(lrn, (Delegate)value);
+				m_evExpand = (ExpandCollapseHandler)Delegate.Remove(m_evExpand, (Delegate)value);
 			}
 		}
 
 		protected void raise_OnExpand(object i1, ExpandCollapseArgs i2)
 		{
-			ExpandCollapseHandler expandCollapseHandler = lrn;
+			ExpandCollapseHandler expandCollapseHandler = m_evExpand;
 			if (expandCollapseHandler != null)
 				expandCollapseHandler(i1, i2);
 		}
@@ -114,18 +114,18 @@ namespace WELRONEX.TList
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				lro = (ItemClickHandler)Delegate.Combine(lro, (Delegate)value);
+				m_evItemClick = (ItemClickHandler)Delegate.Combine(m_evItemClick, (Delegate)value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				lro = (ItemClickHandler)Delegate.Remove(lro, (Delegate)value);
+				m_evItemClick = (ItemClickHandler)Delegate.Remove(m_evItemClick, (Delegate)value);
 			}
 		}
 
 		protected void raise_ItemClick(object i1, ItemClickArgs i2)
 		{
-			ItemClickHandler itemClickHandler = lro;
+			ItemClickHandler itemClickHandler = m_evItemClick;
 			if (itemClickHandler != null)
 				itemClickHandler(i1, i2);
 		}
@@ -135,18 +135,18 @@ namespace WELRONEX.TList
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				lrp = (ItemClickHandler)Delegate.Combine(lrp, (Delegate)value);
+				m_evItemDblClick = (ItemClickHandler)Delegate.Combine(m_evItemDblClick, (Delegate)value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				lrp = (ItemClickHandler)Delegate.Remove(lrp, (Delegate)value);
+				m_evItemDblClick = (ItemClickHandler)Delegate.Remove(m_evItemDblClick, (Delegate)value);
 			}
 		}
 
 		protected void raise_ItemDblClick(object i1, ItemClickArgs i2)
 		{
-			ItemClickHandler itemClickHandler = lrp;
+			ItemClickHandler itemClickHandler = m_evItemDblClick;
 			if (itemClickHandler != null)
 				itemClickHandler(i1, i2);
 		}
@@ -156,18 +156,18 @@ namespace WELRONEX.TList
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				lrq = (GridCellClickHandler)Delegate.Combine(lrq, (Delegate)value);
+				m_evGridCellClick = (GridCellClickHandler)Delegate.Combine(m_evGridCellClick, (Delegate)value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				lrq = (GridCellClickHandler)Delegate.Remove(lrq, (Delegate)value);
+				m_evGridCellClick = (GridCellClickHandler)Delegate.Remove(m_evGridCellClick, (Delegate)value);
 			}
 		}
 
 		protected void raise_GridCellClick(object i1, GridCellClickArgs i2)
 		{
-			GridCellClickHandler gridCellClickHandler = lrq;
+			GridCellClickHandler gridCellClickHandler = m_evGridCellClick;
 			if (gridCellClickHandler != null)
 				gridCellClickHandler(i1, i2);
 		}
@@ -181,18 +181,18 @@ namespace WELRONEX.TList
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				lrr = (GridCornerTitleClickHandler)Delegate.Combine(lrr, (Delegate)value);
+				m_evGridCornerTitleClick = (GridCornerTitleClickHandler)Delegate.Combine(m_evGridCornerTitleClick, (Delegate)value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				lrr = (GridCornerTitleClickHandler)Delegate.Remove(lrr, (Delegate)value);
+				m_evGridCornerTitleClick = (GridCornerTitleClickHandler)Delegate.Remove(m_evGridCornerTitleClick, (Delegate)value);
 			}
 		}
 
 		protected void raise_GridCornerTitleClick(object i1, GridCellClickArgs i2)
 		{
-			GridCornerTitleClickHandler gridCornerTitleClickHandler = lrr;
+			GridCornerTitleClickHandler gridCornerTitleClickHandler = m_evGridCornerTitleClick;
 			if (gridCornerTitleClickHandler != null)
 				gridCornerTitleClickHandler(i1, i2);
 		}
@@ -202,12 +202,12 @@ namespace WELRONEX.TList
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				lrs = (GridColumnTitleClickHandler)Delegate.Combine(lrs, (Delegate)value);
+				m_evGridColumnTitleClick = (GridColumnTitleClickHandler)Delegate.Combine(m_evGridColumnTitleClick, (Delegate)value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				lrs = (GridColumnTitleClickHandler)Delegate.Remove(lrs, (Delegate)value);
+				m_evGridColumnTitleClick = (GridColumnTitleClickHandler)Delegate.Remove(m_evGridColumnTitleClick, (Delegate)value);
 			}
 		}
 
@@ -219,7 +219,7 @@ namespace WELRONEX.TList
 		/// </summary>
 		protected void raise_GridColumnTitleClick(object i1, GridColTitleClickArgs i2)
 		{
-			GridColumnTitleClickHandler gridColumnTitleClickHandler = lrs;
+			GridColumnTitleClickHandler gridColumnTitleClickHandler = m_evGridColumnTitleClick;
 			if (gridColumnTitleClickHandler != null)
 				gridColumnTitleClickHandler(i1, i2);
 		}
@@ -229,43 +229,43 @@ namespace WELRONEX.TList
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				lrt = (GridRowTitleClickHandler)Delegate.Combine(lrt, (Delegate)value);
+				m_evGridRowTitleClick = (GridRowTitleClickHandler)Delegate.Combine(m_evGridRowTitleClick, (Delegate)value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				lrt = (GridRowTitleClickHandler)Delegate.Remove(lrt, (Delegate)value);
+				m_evGridRowTitleClick = (GridRowTitleClickHandler)Delegate.Remove(m_evGridRowTitleClick, (Delegate)value);
 			}
 		}
 
 		protected void raise_GridRowTitleClick(object i1, GridRowTitleClickArgs i2)
 		{
-			GridRowTitleClickHandler gridRowTitleClickHandler = lrt;
+			GridRowTitleClickHandler gridRowTitleClickHandler = m_evGridRowTitleClick;
 			if (gridRowTitleClickHandler != null)
 				gridRowTitleClickHandler(i1, i2);
 		}
 
 		/// <summary>
 		/// Cell double-clicks share GridCellClickHandler with GridCellClick but have their own
-		/// field, lru. Subscribing to one event does not subscribe to the other.
+		/// field, m_evGridCellDblClick. Subscribing to one event does not subscribe to the other.
 		/// </summary>
 		public event GridCellClickHandler GridCellDblClick
 		{
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				lru = (GridCellClickHandler)Delegate.Combine(lru, (Delegate)value);
+				m_evGridCellDblClick = (GridCellClickHandler)Delegate.Combine(m_evGridCellDblClick, (Delegate)value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				lru = (GridCellClickHandler)Delegate.Remove(lru, (Delegate)value);
+				m_evGridCellDblClick = (GridCellClickHandler)Delegate.Remove(m_evGridCellDblClick, (Delegate)value);
 			}
 		}
 
 		protected void raise_GridCellDblClick(object i1, GridCellClickArgs i2)
 		{
-			GridCellClickHandler gridCellClickHandler = lru;
+			GridCellClickHandler gridCellClickHandler = m_evGridCellDblClick;
 			if (gridCellClickHandler != null)
 				gridCellClickHandler(i1, i2);
 		}
@@ -279,18 +279,18 @@ namespace WELRONEX.TList
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				lrv = (EventHandler)Delegate.Combine(lrv, (Delegate)value);
+				m_evPicClick = (EventHandler)Delegate.Combine(m_evPicClick, (Delegate)value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				lrv = (EventHandler)Delegate.Remove(lrv, (Delegate)value);
+				m_evPicClick = (EventHandler)Delegate.Remove(m_evPicClick, (Delegate)value);
 			}
 		}
 
 		protected void raise_PicClick(object i1, EventArgs i2)
 		{
-			EventHandler eventHandler = lrv;
+			EventHandler eventHandler = m_evPicClick;
 			if (eventHandler != null)
 				eventHandler(i1, i2);
 		}
@@ -300,18 +300,18 @@ namespace WELRONEX.TList
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				lrw = (EventHandler)Delegate.Combine(lrw, (Delegate)value);
+				m_evDblClick = (EventHandler)Delegate.Combine(m_evDblClick, (Delegate)value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				lrw = (EventHandler)Delegate.Remove(lrw, (Delegate)value);
+				m_evDblClick = (EventHandler)Delegate.Remove(m_evDblClick, (Delegate)value);
 			}
 		}
 
 		protected void raise_DblClick(object i1, EventArgs i2)
 		{
-			EventHandler eventHandler = lrw;
+			EventHandler eventHandler = m_evDblClick;
 			if (eventHandler != null)
 				eventHandler(i1, i2);
 		}
@@ -321,18 +321,18 @@ namespace WELRONEX.TList
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				lrx = (EventHandler)Delegate.Combine(lrx, (Delegate)value);
+				m_evPicDblClick = (EventHandler)Delegate.Combine(m_evPicDblClick, (Delegate)value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				lrx = (EventHandler)Delegate.Remove(lrx, (Delegate)value);
+				m_evPicDblClick = (EventHandler)Delegate.Remove(m_evPicDblClick, (Delegate)value);
 			}
 		}
 
 		protected void raise_PicDblClick(object i1, EventArgs i2)
 		{
-			EventHandler eventHandler = lrx;
+			EventHandler eventHandler = m_evPicDblClick;
 			if (eventHandler != null)
 				eventHandler(i1, i2);
 		}
@@ -347,18 +347,18 @@ namespace WELRONEX.TList
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				lry = (ItemClickHandler)Delegate.Combine(lry, (Delegate)value);
+				m_evPlusMinusClick = (ItemClickHandler)Delegate.Combine(m_evPlusMinusClick, (Delegate)value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				lry = (ItemClickHandler)Delegate.Remove(lry, (Delegate)value);
+				m_evPlusMinusClick = (ItemClickHandler)Delegate.Remove(m_evPlusMinusClick, (Delegate)value);
 			}
 		}
 
 		protected void raise_PlusMinusClick(object i1, ItemClickArgs i2)
 		{
-			ItemClickHandler itemClickHandler = lry;
+			ItemClickHandler itemClickHandler = m_evPlusMinusClick;
 			if (itemClickHandler != null)
 				itemClickHandler(i1, i2);
 		}
@@ -368,18 +368,18 @@ namespace WELRONEX.TList
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				lrz = (ItemClickHandler)Delegate.Combine(lrz, (Delegate)value);
+				m_evMarkClick = (ItemClickHandler)Delegate.Combine(m_evMarkClick, (Delegate)value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				lrz = (ItemClickHandler)Delegate.Remove(lrz, (Delegate)value);
+				m_evMarkClick = (ItemClickHandler)Delegate.Remove(m_evMarkClick, (Delegate)value);
 			}
 		}
 
 		protected void raise_MarkClick(object i1, ItemClickArgs i2)
 		{
-			ItemClickHandler itemClickHandler = lrz;
+			ItemClickHandler itemClickHandler = m_evMarkClick;
 			if (itemClickHandler != null)
 				itemClickHandler(i1, i2);
 		}
@@ -389,18 +389,18 @@ namespace WELRONEX.TList
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				lsa = (ItemClickHandler)Delegate.Combine(lsa, (Delegate)value);
+				m_evPlusMinusDblClick = (ItemClickHandler)Delegate.Combine(m_evPlusMinusDblClick, (Delegate)value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				lsa = (ItemClickHandler)Delegate.Remove(lsa, (Delegate)value);
+				m_evPlusMinusDblClick = (ItemClickHandler)Delegate.Remove(m_evPlusMinusDblClick, (Delegate)value);
 			}
 		}
 
 		protected void raise_PlusMinusDblClick(object i1, ItemClickArgs i2)
 		{
-			ItemClickHandler itemClickHandler = lsa;
+			ItemClickHandler itemClickHandler = m_evPlusMinusDblClick;
 			if (itemClickHandler != null)
 				itemClickHandler(i1, i2);
 		}
@@ -410,43 +410,43 @@ namespace WELRONEX.TList
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				lsb = (ItemClickHandler)Delegate.Combine(lsb, (Delegate)value);
+				m_evMarkDblClick = (ItemClickHandler)Delegate.Combine(m_evMarkDblClick, (Delegate)value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				lsb = (ItemClickHandler)Delegate.Remove(lsb, (Delegate)value);
+				m_evMarkDblClick = (ItemClickHandler)Delegate.Remove(m_evMarkDblClick, (Delegate)value);
 			}
 		}
 
 		protected void raise_MarkDblClick(object i1, ItemClickArgs i2)
 		{
-			ItemClickHandler itemClickHandler = lsb;
+			ItemClickHandler itemClickHandler = m_evMarkDblClick;
 			if (itemClickHandler != null)
 				itemClickHandler(i1, i2);
 		}
 
 		/// <summary>
 		/// HScroll and VScroll share ScrollHandler and ScrollArgs but keep separate handler lists,
-		/// lsc and lsd.
+		/// m_evHScroll and m_evVScroll.
 		/// </summary>
 		public event ScrollHandler HScroll
 		{
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				lsc = (ScrollHandler)Delegate.Combine(lsc, (Delegate)value);
+				m_evHScroll = (ScrollHandler)Delegate.Combine(m_evHScroll, (Delegate)value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				lsc = (ScrollHandler)Delegate.Remove(lsc, (Delegate)value);
+				m_evHScroll = (ScrollHandler)Delegate.Remove(m_evHScroll, (Delegate)value);
 			}
 		}
 
 		protected void raise_HScroll(object i1, ScrollArgs i2)
 		{
-			ScrollHandler scrollHandler = lsc;
+			ScrollHandler scrollHandler = m_evHScroll;
 			if (scrollHandler != null)
 				scrollHandler(i1, i2);
 		}
@@ -456,18 +456,18 @@ namespace WELRONEX.TList
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				lsd = (ScrollHandler)Delegate.Combine(lsd, (Delegate)value);
+				m_evVScroll = (ScrollHandler)Delegate.Combine(m_evVScroll, (Delegate)value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				lsd = (ScrollHandler)Delegate.Remove(lsd, (Delegate)value);
+				m_evVScroll = (ScrollHandler)Delegate.Remove(m_evVScroll, (Delegate)value);
 			}
 		}
 
 		protected void raise_VScroll(object i1, ScrollArgs i2)
 		{
-			ScrollHandler scrollHandler = lsd;
+			ScrollHandler scrollHandler = m_evVScroll;
 			if (scrollHandler != null)
 				scrollHandler(i1, i2);
 		}
@@ -482,18 +482,18 @@ namespace WELRONEX.TList
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				lse = (ItemEditingRequestHandler)Delegate.Combine(lse, (Delegate)value);
+				m_evItemEditingRequest = (ItemEditingRequestHandler)Delegate.Combine(m_evItemEditingRequest, (Delegate)value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				lse = (ItemEditingRequestHandler)Delegate.Remove(lse, (Delegate)value);
+				m_evItemEditingRequest = (ItemEditingRequestHandler)Delegate.Remove(m_evItemEditingRequest, (Delegate)value);
 			}
 		}
 
 		protected void raise_ItemEditingRequest(object i1, ItemEditingRequestArgs i2)
 		{
-			ItemEditingRequestHandler itemEditingRequestHandler = lse;
+			ItemEditingRequestHandler itemEditingRequestHandler = m_evItemEditingRequest;
 			if (itemEditingRequestHandler != null)
 				itemEditingRequestHandler(i1, i2);
 		}
@@ -503,18 +503,18 @@ namespace WELRONEX.TList
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				lsf = (ItemEditingCompleteHandler)Delegate.Combine(lsf, (Delegate)value);
+				m_evItemEditingComplete = (ItemEditingCompleteHandler)Delegate.Combine(m_evItemEditingComplete, (Delegate)value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				lsf = (ItemEditingCompleteHandler)Delegate.Remove(lsf, (Delegate)value);
+				m_evItemEditingComplete = (ItemEditingCompleteHandler)Delegate.Remove(m_evItemEditingComplete, (Delegate)value);
 			}
 		}
 
 		protected void raise_ItemEditingComplete(object i1, ItemEditingCompleteArgs i2)
 		{
-			ItemEditingCompleteHandler itemEditingCompleteHandler = lsf;
+			ItemEditingCompleteHandler itemEditingCompleteHandler = m_evItemEditingComplete;
 			if (itemEditingCompleteHandler != null)
 				itemEditingCompleteHandler(i1, i2);
 		}
@@ -524,18 +524,18 @@ namespace WELRONEX.TList
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				lsg = (ItemEditingKeyHandler)Delegate.Combine(lsg, (Delegate)value);
+				m_evItemEditingKeyDown = (ItemEditingKeyHandler)Delegate.Combine(m_evItemEditingKeyDown, (Delegate)value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				lsg = (ItemEditingKeyHandler)Delegate.Remove(lsg, (Delegate)value);
+				m_evItemEditingKeyDown = (ItemEditingKeyHandler)Delegate.Remove(m_evItemEditingKeyDown, (Delegate)value);
 			}
 		}
 
 		protected void raise_ItemEditingKeyDown(object i1, ItemEditingKeyArgs i2)
 		{
-			ItemEditingKeyHandler itemEditingKeyHandler = lsg;
+			ItemEditingKeyHandler itemEditingKeyHandler = m_evItemEditingKeyDown;
 			if (itemEditingKeyHandler != null)
 				itemEditingKeyHandler(i1, i2);
 		}
@@ -545,18 +545,18 @@ namespace WELRONEX.TList
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				lsh = (ItemEditingKeyHandler)Delegate.Combine(lsh, (Delegate)value);
+				m_evItemEditingKeyUp = (ItemEditingKeyHandler)Delegate.Combine(m_evItemEditingKeyUp, (Delegate)value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				lsh = (ItemEditingKeyHandler)Delegate.Remove(lsh, (Delegate)value);
+				m_evItemEditingKeyUp = (ItemEditingKeyHandler)Delegate.Remove(m_evItemEditingKeyUp, (Delegate)value);
 			}
 		}
 
 		protected void raise_ItemEditingKeyUp(object i1, ItemEditingKeyArgs i2)
 		{
-			ItemEditingKeyHandler itemEditingKeyHandler = lsh;
+			ItemEditingKeyHandler itemEditingKeyHandler = m_evItemEditingKeyUp;
 			if (itemEditingKeyHandler != null)
 				itemEditingKeyHandler(i1, i2);
 		}
@@ -566,18 +566,18 @@ namespace WELRONEX.TList
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				lsi = (ItemEditingKeyPressHandler)Delegate.Combine(lsi, (Delegate)value);
+				m_evItemEditingKeyPress = (ItemEditingKeyPressHandler)Delegate.Combine(m_evItemEditingKeyPress, (Delegate)value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				lsi = (ItemEditingKeyPressHandler)Delegate.Remove(lsi, (Delegate)value);
+				m_evItemEditingKeyPress = (ItemEditingKeyPressHandler)Delegate.Remove(m_evItemEditingKeyPress, (Delegate)value);
 			}
 		}
 
 		protected void raise_ItemEditingKeyPress(object i1, ItemEditingKeyPressArgs i2)
 		{
-			ItemEditingKeyPressHandler itemEditingKeyPressHandler = lsi;
+			ItemEditingKeyPressHandler itemEditingKeyPressHandler = m_evItemEditingKeyPress;
 			if (itemEditingKeyPressHandler != null)
 				itemEditingKeyPressHandler(i1, i2);
 		}
@@ -587,18 +587,18 @@ namespace WELRONEX.TList
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				lsj = (ItemEditingChangeHandler)Delegate.Combine(lsj, (Delegate)value);
+				m_evItemEditingChange = (ItemEditingChangeHandler)Delegate.Combine(m_evItemEditingChange, (Delegate)value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				lsj = (ItemEditingChangeHandler)Delegate.Remove(lsj, (Delegate)value);
+				m_evItemEditingChange = (ItemEditingChangeHandler)Delegate.Remove(m_evItemEditingChange, (Delegate)value);
 			}
 		}
 
 		protected void raise_ItemEditingChange(object i1, ItemEditingChangeArgs i2)
 		{
-			ItemEditingChangeHandler itemEditingChangeHandler = lsj;
+			ItemEditingChangeHandler itemEditingChangeHandler = m_evItemEditingChange;
 			if (itemEditingChangeHandler != null)
 				itemEditingChangeHandler(i1, i2);
 		}
@@ -612,18 +612,18 @@ namespace WELRONEX.TList
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				lsk = (ItemQueryDataHandler)Delegate.Combine(lsk, (Delegate)value);
+				m_evItemQueryData = (ItemQueryDataHandler)Delegate.Combine(m_evItemQueryData, (Delegate)value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				lsk = (ItemQueryDataHandler)Delegate.Remove(lsk, (Delegate)value);
+				m_evItemQueryData = (ItemQueryDataHandler)Delegate.Remove(m_evItemQueryData, (Delegate)value);
 			}
 		}
 
 		protected void raise_ItemQueryData(object i1, ItemQueryDataArgs i2)
 		{
-			ItemQueryDataHandler itemQueryDataHandler = lsk;
+			ItemQueryDataHandler itemQueryDataHandler = m_evItemQueryData;
 			if (itemQueryDataHandler != null)
 				itemQueryDataHandler(i1, i2);
 		}
@@ -637,18 +637,18 @@ namespace WELRONEX.TList
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				lsl = (AutoDragRequestHandler)Delegate.Combine(lsl, (Delegate)value);
+				m_evAutoDragRequest = (AutoDragRequestHandler)Delegate.Combine(m_evAutoDragRequest, (Delegate)value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				lsl = (AutoDragRequestHandler)Delegate.Remove(lsl, (Delegate)value);
+				m_evAutoDragRequest = (AutoDragRequestHandler)Delegate.Remove(m_evAutoDragRequest, (Delegate)value);
 			}
 		}
 
 		protected void raise_AutoDragRequest(object i1, AutoDragRequestArgs i2)
 		{
-			AutoDragRequestHandler autoDragRequestHandler = lsl;
+			AutoDragRequestHandler autoDragRequestHandler = m_evAutoDragRequest;
 			if (autoDragRequestHandler != null)
 				autoDragRequestHandler(i1, i2);
 		}
@@ -658,18 +658,18 @@ namespace WELRONEX.TList
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				lsm = (AutoDragCompleteHandler)Delegate.Combine(lsm, (Delegate)value);
+				m_evAutoDragComplete = (AutoDragCompleteHandler)Delegate.Combine(m_evAutoDragComplete, (Delegate)value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				lsm = (AutoDragCompleteHandler)Delegate.Remove(lsm, (Delegate)value);
+				m_evAutoDragComplete = (AutoDragCompleteHandler)Delegate.Remove(m_evAutoDragComplete, (Delegate)value);
 			}
 		}
 
 		protected void raise_AutoDragComplete(object i1, AutoDragCompleteArgs i2)
 		{
-			AutoDragCompleteHandler autoDragCompleteHandler = lsm;
+			AutoDragCompleteHandler autoDragCompleteHandler = m_evAutoDragComplete;
 			if (autoDragCompleteHandler != null)
 				autoDragCompleteHandler(i1, i2);
 		}
@@ -679,18 +679,18 @@ namespace WELRONEX.TList
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				lsn = (AutoDropRequestHandler)Delegate.Combine(lsn, (Delegate)value);
+				m_evAutoDropRequest = (AutoDropRequestHandler)Delegate.Combine(m_evAutoDropRequest, (Delegate)value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				lsn = (AutoDropRequestHandler)Delegate.Remove(lsn, (Delegate)value);
+				m_evAutoDropRequest = (AutoDropRequestHandler)Delegate.Remove(m_evAutoDropRequest, (Delegate)value);
 			}
 		}
 
 		protected void raise_AutoDropRequest(object i1, AutoDropRequestArgs i2)
 		{
-			AutoDropRequestHandler autoDropRequestHandler = lsn;
+			AutoDropRequestHandler autoDropRequestHandler = m_evAutoDropRequest;
 			if (autoDropRequestHandler != null)
 				autoDropRequestHandler(i1, i2);
 		}
@@ -704,18 +704,18 @@ namespace WELRONEX.TList
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				lso = (GCEditingRequestHandler)Delegate.Combine(lso, (Delegate)value);
+				m_evGCEditingRequest = (GCEditingRequestHandler)Delegate.Combine(m_evGCEditingRequest, (Delegate)value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				lso = (GCEditingRequestHandler)Delegate.Remove(lso, (Delegate)value);
+				m_evGCEditingRequest = (GCEditingRequestHandler)Delegate.Remove(m_evGCEditingRequest, (Delegate)value);
 			}
 		}
 
 		protected void raise_GCEditingRequest(object i1, GCEditingRequestArgs i2)
 		{
-			GCEditingRequestHandler gCEditingRequestHandler = lso;
+			GCEditingRequestHandler gCEditingRequestHandler = m_evGCEditingRequest;
 			if (gCEditingRequestHandler != null)
 				gCEditingRequestHandler(i1, i2);
 		}
@@ -725,18 +725,18 @@ namespace WELRONEX.TList
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				lsp = (GCEditingCompleteHandler)Delegate.Combine(lsp, (Delegate)value);
+				m_evGCEditingComplete = (GCEditingCompleteHandler)Delegate.Combine(m_evGCEditingComplete, (Delegate)value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				lsp = (GCEditingCompleteHandler)Delegate.Remove(lsp, (Delegate)value);
+				m_evGCEditingComplete = (GCEditingCompleteHandler)Delegate.Remove(m_evGCEditingComplete, (Delegate)value);
 			}
 		}
 
 		protected void raise_GCEditingComplete(object i1, GCEditingCompleteArgs i2)
 		{
-			GCEditingCompleteHandler gCEditingCompleteHandler = lsp;
+			GCEditingCompleteHandler gCEditingCompleteHandler = m_evGCEditingComplete;
 			if (gCEditingCompleteHandler != null)
 				gCEditingCompleteHandler(i1, i2);
 		}
@@ -746,18 +746,18 @@ namespace WELRONEX.TList
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				lsq = (GCEditingKeyHandler)Delegate.Combine(lsq, (Delegate)value);
+				m_evGCEditingKeyDown = (GCEditingKeyHandler)Delegate.Combine(m_evGCEditingKeyDown, (Delegate)value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				lsq = (GCEditingKeyHandler)Delegate.Remove(lsq, (Delegate)value);
+				m_evGCEditingKeyDown = (GCEditingKeyHandler)Delegate.Remove(m_evGCEditingKeyDown, (Delegate)value);
 			}
 		}
 
 		protected void raise_GCEditingKeyDown(object i1, GCEditingKeyArgs i2)
 		{
-			GCEditingKeyHandler gCEditingKeyHandler = lsq;
+			GCEditingKeyHandler gCEditingKeyHandler = m_evGCEditingKeyDown;
 			if (gCEditingKeyHandler != null)
 				gCEditingKeyHandler(i1, i2);
 		}
@@ -767,18 +767,18 @@ namespace WELRONEX.TList
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				lsr = (GCEditingKeyHandler)Delegate.Combine(lsr, (Delegate)value);
+				m_evGCEditingKeyUp = (GCEditingKeyHandler)Delegate.Combine(m_evGCEditingKeyUp, (Delegate)value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				lsr = (GCEditingKeyHandler)Delegate.Remove(lsr, (Delegate)value);
+				m_evGCEditingKeyUp = (GCEditingKeyHandler)Delegate.Remove(m_evGCEditingKeyUp, (Delegate)value);
 			}
 		}
 
 		protected void raise_GCEditingKeyUp(object i1, GCEditingKeyArgs i2)
 		{
-			GCEditingKeyHandler gCEditingKeyHandler = lsr;
+			GCEditingKeyHandler gCEditingKeyHandler = m_evGCEditingKeyUp;
 			if (gCEditingKeyHandler != null)
 				gCEditingKeyHandler(i1, i2);
 		}
@@ -788,18 +788,18 @@ namespace WELRONEX.TList
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				lss = (GCEditingKeyPressHandler)Delegate.Combine(lss, (Delegate)value);
+				m_evGCEditingKeyPress = (GCEditingKeyPressHandler)Delegate.Combine(m_evGCEditingKeyPress, (Delegate)value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				lss = (GCEditingKeyPressHandler)Delegate.Remove(lss, (Delegate)value);
+				m_evGCEditingKeyPress = (GCEditingKeyPressHandler)Delegate.Remove(m_evGCEditingKeyPress, (Delegate)value);
 			}
 		}
 
 		protected void raise_GCEditingKeyPress(object i1, GCEditingKeyPressArgs i2)
 		{
-			GCEditingKeyPressHandler gCEditingKeyPressHandler = lss;
+			GCEditingKeyPressHandler gCEditingKeyPressHandler = m_evGCEditingKeyPress;
 			if (gCEditingKeyPressHandler != null)
 				gCEditingKeyPressHandler(i1, i2);
 		}
@@ -809,67 +809,67 @@ namespace WELRONEX.TList
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				lst = (GCEditingChangeHandler)Delegate.Combine(lst, (Delegate)value);
+				m_evGCEditingChange = (GCEditingChangeHandler)Delegate.Combine(m_evGCEditingChange, (Delegate)value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				lst = (GCEditingChangeHandler)Delegate.Remove(lst, (Delegate)value);
+				m_evGCEditingChange = (GCEditingChangeHandler)Delegate.Remove(m_evGCEditingChange, (Delegate)value);
 			}
 		}
 
 		protected void raise_GCEditingChange(object i1, GCEditingChangeArgs i2)
 		{
-			GCEditingChangeHandler gCEditingChangeHandler = lst;
+			GCEditingChangeHandler gCEditingChangeHandler = m_evGCEditingChange;
 			if (gCEditingChangeHandler != null)
 				gCEditingChangeHandler(i1, i2);
 		}
 
 		/// <summary>
-		/// TitlesResize is a single event with one handler list in lsu.
+		/// TitlesResize is a single event with one handler list in m_evTitlesResize.
 		/// </summary>
 		public event TitlesResizeHandler TitlesResize
 		{
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				lsu = (TitlesResizeHandler)Delegate.Combine(lsu, (Delegate)value);
+				m_evTitlesResize = (TitlesResizeHandler)Delegate.Combine(m_evTitlesResize, (Delegate)value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				lsu = (TitlesResizeHandler)Delegate.Remove(lsu, (Delegate)value);
+				m_evTitlesResize = (TitlesResizeHandler)Delegate.Remove(m_evTitlesResize, (Delegate)value);
 			}
 		}
 
 		protected void raise_TitlesResize(object i1, TitlesResizeArgs i2)
 		{
-			TitlesResizeHandler titlesResizeHandler = lsu;
+			TitlesResizeHandler titlesResizeHandler = m_evTitlesResize;
 			if (titlesResizeHandler != null)
 				titlesResizeHandler(i1, i2);
 		}
 
 		/// <summary>
-		/// ItemActivate and ItemDeactivate use separate handler types and separate fields, lsv and
-		/// lsw. A subscriber that wants both must attach to each event.
+		/// ItemActivate and ItemDeactivate use separate handler types and separate fields,
+		/// m_evItemActivate and m_evItemDeactivate. A subscriber that wants both must attach to each event.
 		/// </summary>
 		public event ItemActivateHandler ItemActivate
 		{
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				lsv = (ItemActivateHandler)Delegate.Combine(lsv, (Delegate)value);
+				m_evItemActivate = (ItemActivateHandler)Delegate.Combine(m_evItemActivate, (Delegate)value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				lsv = (ItemActivateHandler)Delegate.Remove(lsv, (Delegate)value);
+				m_evItemActivate = (ItemActivateHandler)Delegate.Remove(m_evItemActivate, (Delegate)value);
 			}
 		}
 
 		protected void raise_ItemActivate(object i1, ItemActivateArgs i2)
 		{
-			ItemActivateHandler itemActivateHandler = lsv;
+			ItemActivateHandler itemActivateHandler = m_evItemActivate;
 			if (itemActivateHandler != null)
 				itemActivateHandler(i1, i2);
 		}
@@ -879,43 +879,43 @@ namespace WELRONEX.TList
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				lsw = (ItemDeactivateHandler)Delegate.Combine(lsw, (Delegate)value);
+				m_evItemDeactivate = (ItemDeactivateHandler)Delegate.Combine(m_evItemDeactivate, (Delegate)value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				lsw = (ItemDeactivateHandler)Delegate.Remove(lsw, (Delegate)value);
+				m_evItemDeactivate = (ItemDeactivateHandler)Delegate.Remove(m_evItemDeactivate, (Delegate)value);
 			}
 		}
 
 		protected void raise_ItemDeactivate(object i1, ItemDeactivateArgs i2)
 		{
-			ItemDeactivateHandler itemDeactivateHandler = lsw;
+			ItemDeactivateHandler itemDeactivateHandler = m_evItemDeactivate;
 			if (itemDeactivateHandler != null)
 				itemDeactivateHandler(i1, i2);
 		}
 
 		/// <summary>
 		/// GCActivate and GCDeactivate follow the same split as the item activation events, with
-		/// fields lsx and lsy.
+		/// fields m_evGCActivate and m_evGCDeactivate.
 		/// </summary>
 		public event GCActivateHandler GCActivate
 		{
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				lsx = (GCActivateHandler)Delegate.Combine(lsx, (Delegate)value);
+				m_evGCActivate = (GCActivateHandler)Delegate.Combine(m_evGCActivate, (Delegate)value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				lsx = (GCActivateHandler)Delegate.Remove(lsx, (Delegate)value);
+				m_evGCActivate = (GCActivateHandler)Delegate.Remove(m_evGCActivate, (Delegate)value);
 			}
 		}
 
 		protected void raise_GCActivate(object i1, GCActivateArgs i2)
 		{
-			GCActivateHandler gCActivateHandler = lsx;
+			GCActivateHandler gCActivateHandler = m_evGCActivate;
 			if (gCActivateHandler != null)
 				gCActivateHandler(i1, i2);
 		}
@@ -925,18 +925,18 @@ namespace WELRONEX.TList
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				lsy = (GCDeactivateHandler)Delegate.Combine(lsy, (Delegate)value);
+				m_evGCDeactivate = (GCDeactivateHandler)Delegate.Combine(m_evGCDeactivate, (Delegate)value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				lsy = (GCDeactivateHandler)Delegate.Remove(lsy, (Delegate)value);
+				m_evGCDeactivate = (GCDeactivateHandler)Delegate.Remove(m_evGCDeactivate, (Delegate)value);
 			}
 		}
 
 		protected void raise_GCDeactivate(object i1, GCDeactivateArgs i2)
 		{
-			GCDeactivateHandler gCDeactivateHandler = lsy;
+			GCDeactivateHandler gCDeactivateHandler = m_evGCDeactivate;
 			if (gCDeactivateHandler != null)
 				gCDeactivateHandler(i1, i2);
 		}

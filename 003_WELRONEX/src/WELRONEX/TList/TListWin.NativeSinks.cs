@@ -15,12 +15,12 @@ namespace WELRONEX.TList
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				this.lsz = (GRActivateHandler)Delegate.Combine(this.lsz, value);
+				this.m_evGRActivate = (GRActivateHandler)Delegate.Combine(this.m_evGRActivate, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				this.lsz = (GRActivateHandler)Delegate.Remove(this.lsz, value);
+				this.m_evGRActivate = (GRActivateHandler)Delegate.Remove(this.m_evGRActivate, value);
 			}
 		}
 		[SpecialName]
@@ -28,7 +28,7 @@ namespace WELRONEX.TList
 		{
 			// Copying the delegate to a local first means a concurrent unsubscribe cannot turn it
 			// null between the check and the call.
-			GRActivateHandler gRActivateHandler = this.lsz;
+			GRActivateHandler gRActivateHandler = this.m_evGRActivate;
 			if (gRActivateHandler  != null)
 			{
 				gRActivateHandler .Invoke( i1,  i2);
@@ -39,18 +39,18 @@ namespace WELRONEX.TList
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				this.lta = (GRDeactivateHandler)Delegate.Combine(this.lta, value);
+				this.m_evGRDeactivate = (GRDeactivateHandler)Delegate.Combine(this.m_evGRDeactivate, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				this.lta = (GRDeactivateHandler)Delegate.Remove(this.lta, value);
+				this.m_evGRDeactivate = (GRDeactivateHandler)Delegate.Remove(this.m_evGRDeactivate, value);
 			}
 		}
 		[SpecialName]
 		protected void raise_GRDeactivate(object i1, GRDeactivateArgs i2)
 		{
-			GRDeactivateHandler gRDeactivateHandler = this.lta;
+			GRDeactivateHandler gRDeactivateHandler = this.m_evGRDeactivate;
 			if (gRDeactivateHandler  != null)
 			{
 				gRDeactivateHandler .Invoke( i1,  i2);
@@ -61,18 +61,18 @@ namespace WELRONEX.TList
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				this.ltb = (ShowTooltipHandler)Delegate.Combine(this.ltb, value);
+				this.m_evShowTooltip = (ShowTooltipHandler)Delegate.Combine(this.m_evShowTooltip, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				this.ltb = (ShowTooltipHandler)Delegate.Remove(this.ltb, value);
+				this.m_evShowTooltip = (ShowTooltipHandler)Delegate.Remove(this.m_evShowTooltip, value);
 			}
 		}
 		[SpecialName]
 		protected void raise_ShowTooltip(object i1, TListShowTooltipArgs i2)
 		{
-			ShowTooltipHandler showTooltipHandler = this.ltb;
+			ShowTooltipHandler showTooltipHandler = this.m_evShowTooltip;
 			if (showTooltipHandler  != null)
 			{
 				showTooltipHandler .Invoke( i1,  i2);
@@ -83,18 +83,18 @@ namespace WELRONEX.TList
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				this.ltc = (BeforeItemDeactivateHandler)Delegate.Combine(this.ltc, value);
+				this.m_evBeforeItemDeactivate = (BeforeItemDeactivateHandler)Delegate.Combine(this.m_evBeforeItemDeactivate, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				this.ltc = (BeforeItemDeactivateHandler)Delegate.Remove(this.ltc, value);
+				this.m_evBeforeItemDeactivate = (BeforeItemDeactivateHandler)Delegate.Remove(this.m_evBeforeItemDeactivate, value);
 			}
 		}
 		[SpecialName]
 		protected void raise_BeforeItemDeactivate(object i1, BeforeItemDeactivateArgs i2)
 		{
-			BeforeItemDeactivateHandler beforeItemDeactivateHandler = this.ltc;
+			BeforeItemDeactivateHandler beforeItemDeactivateHandler = this.m_evBeforeItemDeactivate;
 			if (beforeItemDeactivateHandler  != null)
 			{
 				beforeItemDeactivateHandler .Invoke( i1,  i2);
@@ -105,18 +105,18 @@ namespace WELRONEX.TList
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				this.ltd = (BeforeGCDeactivateHandler)Delegate.Combine(this.ltd, value);
+				this.m_evBeforeGCDeactivate = (BeforeGCDeactivateHandler)Delegate.Combine(this.m_evBeforeGCDeactivate, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				this.ltd = (BeforeGCDeactivateHandler)Delegate.Remove(this.ltd, value);
+				this.m_evBeforeGCDeactivate = (BeforeGCDeactivateHandler)Delegate.Remove(this.m_evBeforeGCDeactivate, value);
 			}
 		}
 		[SpecialName]
 		protected void raise_BeforeGCDeactivate(object i1, BeforeGCDeactivateArgs i2)
 		{
-			BeforeGCDeactivateHandler beforeGCDeactivateHandler = this.ltd;
+			BeforeGCDeactivateHandler beforeGCDeactivateHandler = this.m_evBeforeGCDeactivate;
 			if (beforeGCDeactivateHandler  != null)
 			{
 				beforeGCDeactivateHandler .Invoke( i1,  i2);
@@ -127,18 +127,18 @@ namespace WELRONEX.TList
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				this.lte = (BeforeGRDeactivateHandler)Delegate.Combine(this.lte, value);
+				this.m_evBeforeGRDeactivate = (BeforeGRDeactivateHandler)Delegate.Combine(this.m_evBeforeGRDeactivate, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				this.lte = (BeforeGRDeactivateHandler)Delegate.Remove(this.lte, value);
+				this.m_evBeforeGRDeactivate = (BeforeGRDeactivateHandler)Delegate.Remove(this.m_evBeforeGRDeactivate, value);
 			}
 		}
 		[SpecialName]
 		protected void raise_BeforeGRDeactivate(object i1, BeforeGRDeactivateArgs i2)
 		{
-			BeforeGRDeactivateHandler beforeGRDeactivateHandler = this.lte;
+			BeforeGRDeactivateHandler beforeGRDeactivateHandler = this.m_evBeforeGRDeactivate;
 			if (beforeGRDeactivateHandler  != null)
 			{
 				beforeGRDeactivateHandler .Invoke( i1,  i2);
