@@ -53,8 +53,7 @@ internal partial class GCStreamOnXStream : System.IO.Stream
             long savedPosition = this.Position;
             // Growing appends zero bytes up to the new length and then restores the position;
             // shrinking only moves the position.
-            int count = (int)(value - this.Length);
-            this.Seek(0L, System.IO.SeekOrigin.End);
+            int count = (int)(value - this.Seek(0L, System.IO.SeekOrigin.End));
             buffer = new byte[count];
             if (buffer != null)
             {

@@ -98,8 +98,7 @@ internal partial class GCStreamOnXStream : System.IO.Stream
                 // Growing appends zero bytes up to the new length and then restores the position.
                 // Example: length 10 set to 14 writes 4 zero bytes. The int casts limit this to
                 // lengths under 2 GB.
-                int extention = (int)value - (int)this.Length;
-                this.Seek(0, System.IO.SeekOrigin.End);
+                int extention = (int)value - (int)this.Seek(0, System.IO.SeekOrigin.End);
                 byte[] ext = new byte[extention];
                 ext.Initialize();
                 if (ext != null)
