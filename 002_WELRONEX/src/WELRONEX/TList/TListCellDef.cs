@@ -294,7 +294,7 @@ namespace WELRONEX.TList
                     pAttribute = ListPropertyPars.pAttrSelcellBorderStyle;
                 else
                     pAttribute = ListPropertyPars.pAttrCellBorderStyle;
-                SetEnum((int)value, -1, (int)DataType.INVBORDERSTYLE, -1, pAttribute);
+                SetEnum((int)value, -1, (int)DataType.CELLBORDERSTYLE, -1, pAttribute);
             }
         }
 

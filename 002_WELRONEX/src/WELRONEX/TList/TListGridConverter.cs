@@ -7,7 +7,7 @@ namespace WELRONEX.TList
 	/// <summary>
 	/// Summary description for TListGridConverter.
 	/// </summary>
-	public class TListGridConverter : TypeConverter
+	public partial class TListGridConverter : TypeConverter
 	{
 		[return:MarshalAs(UnmanagedType.U1)]
 		public override bool GetPropertiesSupported( ITypeDescriptorContext context )

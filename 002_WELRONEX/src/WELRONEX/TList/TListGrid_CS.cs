@@ -1044,6 +1044,10 @@ unsafe public GridAllowResizing AllowResizing
 	    
 	    return iRTW;
 	  }
+      set
+      {
+	    CGrid__SetColTitlesHeight((CGrid*)GetGridEx(), value);
+      }
     }
 
 	[IndexerName("RowCellDef")]
@@ -1477,6 +1481,12 @@ unsafe public GridAllowResizing AllowResizing
 		public virtual void SetRedraw(int bRedraw)
 		{
 			m_pOwner.SetRedraw(bRedraw);
+		}
+
+		unsafe public virtual CCellDef* GetCellDef()
+		{
+			CTListGrid* pGrid = m_pOwner.GetGrid();
+			return pGrid != null ? pGrid->m_pRowTitleCellDef : null;
 		}
 
 		public virtual CSinkHolderMG GetSinkHolderMG()

@@ -535,10 +535,9 @@ namespace WELRONEX.TList
 			// caller even when the request is then refused.
 			ddAllowedEffect = e.AllowedEffect;
 
-			// Item sources are always cancelled here, after the host handler has run and after its
-			// AllowedEffect was copied back, so the handler can narrow the effect but cannot start
-			// an item drag.
-			if (pDragSourceInfo != null && pDragSourceInfo.SourceType == AutoDragSourceType.DD_ST_ITEM)
+			// A source of type None is always cancelled here, after the host handler has run and
+			// after its AllowedEffect was copied back.
+			if (pDragSourceInfo != null && pDragSourceInfo.SourceType == AutoDragSourceType.None)
 			{
 				e.Cancel = true;
 			}

@@ -873,6 +873,10 @@ namespace WELRONEX.TList
                 else
                     return 0;
             }
+            set
+            {
+                ProjLGrid.Grid_SetColTitlesHeight((CGrid*)GetGridEx(), value);
+            }
         }
 
         [Category("TList Grid")]

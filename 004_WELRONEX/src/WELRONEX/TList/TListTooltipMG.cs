@@ -6,9 +6,14 @@ namespace WELRONEX.TList
     public class TListTooltipStyle
     {
         /// <summary>
-        /// Holds a native tooltip data pointer; it is set only by code outside this class.
+        /// Holds the native tooltip data pointer that the tooltip's Style getter passes in.
         /// </summary>
         unsafe private CTltpData* m_pTltpData;
+
+        internal unsafe TListTooltipStyle(CTltpData* pTltpData)
+        {
+            m_pTltpData = pTltpData;
+        }
 
         //generates an Exception if we have anuy error
         private void GenerateException(UInt16 errCode)
